@@ -1,0 +1,31 @@
+using UnityEngine;
+
+[System.Serializable]
+public class boton_onoff_etb : MonoBehaviour{
+	public GameObject onFrame;
+	public GameObject offFrame;
+	public bool on = true;
+
+	
+	
+	// Use this for initialization
+	void Start () {
+		// The initial state comes from G, and each toggle writes it back.
+		on = G._notificacion_etb;
+		onFrame.renderer.enabled = on;
+		offFrame.renderer.enabled = !on;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnMouseDown () {
+		on = !on;
+		onFrame.renderer.enabled = on;
+		offFrame.renderer.enabled = !on;
+		
+		G._notificacion_etb = on;
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class boton_show : MonoBehaviour
+{
+    private Vector2 posIni;
+
+    public virtual void Start()
+    {
+        // The starting position is captured once so that Update can restore it whenever the player
+        // is not logged in.
+        posIni = (Vector2)transform.position;
+    }
+
+    public virtual void Update()
+    {
+        // While the player is logged in the button is moved far off screen on the y axis rather
+        // than disabled, and it returns to its starting position once they log out.
+        if (G._playerLogged)
+        {
+            int num = 10000000;
+            Vector3 vector = transform.position;
+            vector.y = (float)num;
+            Vector3 vector2 = vector;
+            transform.position = vector2;
+        }
+        else
+        {
+            transform.position = posIni;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

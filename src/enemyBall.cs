@@ -1,0 +1,59 @@
+[System.Serializable]
+public class enemyBall : UnityEngine.MonoBehaviour
+{
+	public float velocity;
+
+	private bool pause;
+
+	private string state;
+
+	private UnityEngine.GameObject cam;
+
+	public enemyBall()
+	{
+		velocity = 0.5f;
+		pause = true;
+		state = "pause";
+	}
+
+	public virtual void Start()
+	{
+		cam = UnityEngine.GameObject.Find("Camera_gameplay");
+	}
+
+	/// <summary>
+	/// Only "active" moves the ball. Each tick y speed drops by 0.125 as hand-made gravity, and x
+	/// is forced to the set speed.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		if (!(state == "active"))
+		{
+			return;
+		}
+		float y = ((UnityEngine.Component)this).rigidbody2D.velocity.y - 0.125f;
+		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		currentVelocity.y = y;
+		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
+		float num = velocity;
+		UnityEngine.Vector2 currentVelocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		currentVelocity2.x = num;
+		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity2;
+		// There is about a 25% chance per tick of a small camera shake while rolling.
+		if ((bool)cam && UnityEngine.Random.Range(0, 100) < 25)
+		{
+			cam.SendMessage("Vibra", 0.25f);
+		}
+	}
+
+	public virtual void Activate()
+	{
+		state = "active";
+		((UnityEngine.Component)this).SendMessage("SetAnim", "anim");
+		((UnityEngine.Component)this).audio.Play((ulong)0);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

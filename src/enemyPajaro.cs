@@ -1,0 +1,94 @@
+[System.Serializable]
+public class enemyPajaro : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.AudioClip snd_muere;
+
+	public UnityEngine.AudioClip snd_aparece;
+
+	public UnityEngine.Vector2 velocity;
+
+	private bool pause;
+
+	private string state;
+
+	public enemyPajaro()
+	{
+		pause = true;
+		state = "pause";
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// While active only x is forced, so gravity still acts on y. After death the bird spins,
+	/// falls, and is destroyed below y=-2.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		string text = state;
+		if (!(text == "active"))
+		{
+			if (text == "death")
+			{
+				float y2 = ((UnityEngine.Component)this).rigidbody2D.velocity.y + -0.125f;
+				UnityEngine.Vector2 velocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+				velocity2.y = y2;
+				((UnityEngine.Component)this).rigidbody2D.velocity = velocity2;
+				((UnityEngine.Component)this).rigidbody2D.angularVelocity = ((UnityEngine.Component)this).rigidbody2D.angularVelocity + 40f;
+				if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+				{
+					UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+				}
+			}
+		}
+		else
+		{
+			float y = velocity.x;
+			UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+			currentVelocity.x = y;
+			((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
+		}
+	}
+
+	/// <summary>
+	/// The guard keeps a repeated trigger from restarting the animation and sound. Both sound clips
+	/// are optional.
+	/// </summary>
+	public virtual void Activate()
+	{
+		if (state != "active")
+		{
+			state = "active";
+			((UnityEngine.Component)this).SendMessage("SetAnim", "anim");
+			if ((bool)snd_aparece)
+			{
+				((UnityEngine.Component)this).audio.PlayOneShot(snd_aparece);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Makes the body kinematic and sets an upward pop of 3. The falling is left to FixedUpdate,
+	/// and the cleared tag stops further harm.
+	/// </summary>
+	public virtual void Die()
+	{
+		if ((bool)snd_muere)
+		{
+			((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+		}
+		state = "death";
+		((UnityEngine.Component)this).rigidbody2D.isKinematic = true;
+		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		currentVelocity.y = 3f;
+		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
+		((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "Untagged";
+		((UnityEngine.Component)this).SendMessage("SetAnim", "die");
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,176 @@
+[System.Serializable]
+public class enemySpider : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.AudioClip snd_muere;
+
+	public UnityEngine.AudioClip snd_baja;
+
+	public UnityEngine.AudioClip snd_sube;
+
+	public UnityEngine.GameObject sprite;
+
+	public UnityEngine.GameObject cable;
+
+	public UnityEngine.GameObject target;
+
+	public float moveTimeAB;
+
+	public float stopTime;
+
+	public float moveTimeBA;
+
+	private float time;
+
+	private string state;
+
+	private float Apos;
+
+	private float Bpos;
+
+	private float ABvel;
+
+	private float BAvel;
+
+	private float vel;
+
+	private float distToSprite;
+
+	public enemySpider()
+	{
+		moveTimeAB = 4f;
+		stopTime = 1f;
+		moveTimeBA = 4f;
+		state = "pause";
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Same speeds as the crusher: for example, a 4 unit drop over moveTimeAB 4 gives -1 per
+	/// second. A cable is required here, unlike the crusher.
+	/// </summary>
+	public virtual void Ready()
+	{
+		Apos = ((UnityEngine.Component)this).transform.position.y;
+		Bpos = target.transform.position.y;
+		float num = Bpos - Apos;
+		ABvel = num / moveTimeAB;
+		float num2 = Apos - Bpos;
+		BAvel = num2 / moveTimeBA;
+		float y = sprite.transform.localPosition.y;
+		float y2 = cable.transform.localPosition.y;
+		distToSprite = y - y2;
+	}
+
+	/// <summary>
+	/// The cycle runs pause, then AB, then onB, then BA, then onA. onA does nothing, so after one
+	/// round trip the spider rests at A.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		string text = state;
+		if (!(text == "AB"))
+		{
+			if (!(text == "onB"))
+			{
+				if (!(text == "BA"))
+				{
+					if (text == "death")
+					{
+						float y = sprite.rigidbody2D.velocity.y + -0.125f;
+						UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
+						velocity.y = y;
+						sprite.rigidbody2D.velocity = velocity;
+						sprite.rigidbody2D.angularVelocity = sprite.rigidbody2D.angularVelocity + 40f;
+						// The check is on this object's y, not the sprite's, so the spider is
+						// destroyed only if the root itself goes below -2.
+						if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+						{
+							UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+						}
+					}
+				}
+				else
+				{
+					time += UnityEngine.Time.deltaTime;
+					if (!((double)time < (double)moveTimeBA))
+					{
+						time = 0f;
+						UnityEngine.Vector2 velocity2 = sprite.rigidbody2D.velocity;
+						velocity2.y = 0f;
+						sprite.rigidbody2D.velocity = velocity2;
+						state = "onA";
+					}
+				}
+			}
+			else
+			{
+				time += UnityEngine.Time.deltaTime;
+				if (!((double)time < (double)stopTime))
+				{
+					time = 0f;
+					float num = BAvel;
+					UnityEngine.Vector2 velocity3 = sprite.rigidbody2D.velocity;
+					velocity3.y = num;
+					sprite.rigidbody2D.velocity = velocity3;
+					state = "BA";
+					((UnityEngine.Component)this).audio.PlayOneShot(snd_sube);
+				}
+			}
+		}
+		else
+		{
+			time += UnityEngine.Time.deltaTime;
+			if (!((double)time < (double)moveTimeAB))
+			{
+				time = 0f;
+				UnityEngine.Vector2 velocity4 = sprite.rigidbody2D.velocity;
+				velocity4.y = 0f;
+				sprite.rigidbody2D.velocity = velocity4;
+				state = "onB";
+			}
+		}
+		float y7 = sprite.transform.localPosition.y;
+		float y8 = cable.transform.localPosition.y;
+		float num2 = y7 - y8 - distToSprite;
+		UnityEngine.Vector3 localScale = cable.transform.localScale;
+		localScale.y = 0f - num2;
+		cable.transform.localScale = localScale;
+	}
+
+	public virtual void Activate()
+	{
+		if (state == "pause")
+		{
+			state = "AB";
+			((UnityEngine.Component)this).audio.PlayOneShot(snd_baja);
+			UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
+			velocity.y = ABvel;
+			sprite.rigidbody2D.velocity = velocity;
+			time = 0f;
+			sprite.SendMessage("SetAnim", "anim");
+		}
+	}
+
+	/// <summary>
+	/// The spider does not become kinematic here. It pops up at a y speed of 3 and falls through
+	/// the "death" branch, with the cable hidden.
+	/// </summary>
+	public virtual void Die()
+	{
+		((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+		state = "death";
+		((UnityEngine.Component)cable.transform).renderer.enabled = false;
+		UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
+		velocity.y = 3f;
+		sprite.rigidbody2D.velocity = velocity;
+		((UnityEngine.Component)sprite.transform).tag = "Untagged";
+		sprite.SendMessage("SetAnim", "die");
+	}
+
+	public virtual void Main()
+	{
+	}
+}

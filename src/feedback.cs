@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class feedback : MonoBehaviour
+{
+    private AudioClip snd;
+
+    private float r;
+
+    private float g;
+
+    public virtual void Start()
+    {
+        ((Component)this).gameObject.AddComponent(typeof(AudioSource));
+        snd = (AudioClip)(object)Resources.Load("SFX_click", typeof(AudioClip));
+    }
+
+    public virtual void Update()
+    {
+        // The scale follows a cosine wave whose amplitude r shrinks by 0.01 every frame, so the
+        // first press pulses between 0.8 and 1.2 and settles after about 20 frames.
+        float num = 1f + Mathf.Cos(g) * r;
+        Vector3 vector = transform.localScale;
+        vector.x = num;
+        Vector3 vector2 = vector;
+        transform.localScale = vector2;
+        // Y is copied from x to keep the scaling uniform.
+        float x = transform.localScale.x;
+        Vector3 vector3 = transform.localScale;
+        vector3.y = x;
+        Vector3 vector4 = vector3;
+        transform.localScale = vector4;
+        g += 30f * Time.deltaTime;
+        if (!(r <= 0f))
+        {
+            r -= 0.01f;
+        }
+    }
+
+    public virtual void OnMouseDown()
+    {
+        g = 0f;
+        r = 0.2f;
+        ((Component)this).audio.PlayOneShot(snd);
+    }
+
+    public virtual void OnMouseUp()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using Boo.Lang.Runtime;
+using System.IO;
+using UnityEngine;
+[System.Serializable]
+public class lopasasbienManager : MonoBehaviour{
+    public UnityEngine.GameObject popup;
+    private System.String _fileName;
+    public virtual void Start(){
+        System.Int32 tiempo;
+        System.Int32 tiempovoto;
+        FileInfo v;
+        StreamWriter s;
+        StreamReader d;
+        // Prompt rule: never once votado.txt exists. On first run, only record the time. Later,
+        // show the popup and re-record the time when more than 86400 units have passed.
+        tiempo=DameTiempo();
+        // _fileName is the directory Main() sets from Application.persistentDataPath.
+        v= new FileInfo(RuntimeServices.op_Addition(_fileName, "/votado.txt"));
+        if( !v.Exists ){
+            v= new FileInfo(RuntimeServices.op_Addition(_fileName, "/tiempovoto.txt"));
+            if(v.Exists){
+                d= new StreamReader(RuntimeServices.op_Addition(_fileName, "/tiempovoto.txt"));
+                tiempovoto=System.Int32.Parse(d.ReadToEnd());
+                d.Close();
+                if(tiempo - tiempovoto > (System.Int32)(86400)){
+                    s= v.CreateText();
+                    s.Write(RuntimeServices.op_Addition(tiempo, string.Empty), true);
+                    s.Flush();
+                    s.Close();
+                    Instantiate(popup, new Vector3(0, 0, -50), Quaternion.identity);
+                }
+            }else{
+                s= v.CreateText();
+                s.Write(RuntimeServices.op_Addition(tiempo, string.Empty), true);
+                s.Flush();
+                s.Close();
+            }
+        }
+    }
+    /// <summary>
+    /// Seconds-like count from local calendar fields. Only differences between two calls are used.
+    /// The same time on the next day differs by 86400, which is not above the limit, so a full day
+    /// plus a second is needed.
+    /// </summary>
+    public virtual System.Int32 DameTiempo(){
+        System.Int32 yr;
+        System.Int32 mo;
+        System.Int32 d;
+        System.Int32 h;
+        System.Int32 mi;
+        System.Int32 se;
+        yr=DateTime.Now.Year;
+        mo=DateTime.Now.Month;
+        d=DateTime.Now.Day;
+        h=DateTime.Now.Hour;
+        mi=DateTime.Now.Minute;
+        se=DateTime.Now.Second;
+        yr=yr * (System.Int32)(365) * (System.Int32)(30) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
+        mo=mo * (System.Int32)(30) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
+        d=d * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
+        h=h * (System.Int32)(60) * (System.Int32)(60);
+        mi=mi * (System.Int32)(60);
+        return yr + mo + d + h + mi + se;
+    }
+    public virtual void Main(){
+        _fileName=Application.persistentDataPath;
+    }
+}
