@@ -1,0 +1,60 @@
+// The start: the host's part and no more. It makes the first scene's objects as the game's first scene
+// holds them, sets the save folder, runs frames until the intro has loaded the menu and a few seconds
+// more, and prints what the game did.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+	/// <summary>The first scene: the managers that survive scene loads, the language, and the intro logo.</summary>
+	public static void PrimeraEscena()
+	{
+		GameObject fb = Engine.Build("facebookManager", typeof(FacebookManager), typeof(FBManager));
+		fb.GetComponent<FacebookManager>().manager = fb;
+		Engine.Enter(fb);
+		GameObject music = Engine.Build("musicManager", typeof(AudioSource), typeof(MusicManager));
+		MusicManager mm = music.GetComponent<MusicManager>();
+		mm.music_menu = new AudioClip { name = "menu" };
+		mm.music_level1 = new AudioClip { name = "level1" };
+		mm.music_gameover = new AudioClip { name = "gameover" };
+		mm.music_celebration = new AudioClip { name = "celebration" };
+		Engine.Enter(music);
+		Engine.Enter(Engine.Build("timeManager", typeof(TimeManager)));
+		Engine.Enter(Engine.Build("InappManager", typeof(inappManager)));
+		Engine.Enter(Engine.Build("flurryManager", typeof(FlurryManager)));
+		Engine.Enter(Engine.Build("androidButtonsManager", typeof(androidButtonsManager)));
+		Engine.Enter(Engine.Build("T", typeof(T)));
+		GameObject logo = Engine.Build("intro", typeof(MeshRenderer), typeof(intro));
+		logo.GetComponent<intro>().escena = "cargando";
+		Engine.Enter(logo);
+		Engine.scenes["cargando"] = () => Engine.Enter(Engine.Build("loadScene", typeof(LoadScene)));
+	}
+
+	/// <summary>The menu's lives counter, with its clock.</summary>
+	public static void Menu()
+	{
+		GameObject marcador = Engine.Build("marcadorVidas", typeof(marcadorVidas));
+		marcadorVidas m = marcador.GetComponent<marcadorVidas>();
+		m.txt_vidas = Engine.Build(marcador, "vidas", typeof(TextMesh));
+		m.txt_tiempo = Engine.Build(marcador, "tiempo", typeof(TextMesh));
+		m.productId = "com.minovik.conquistador.vidas";
+		Engine.Enter(marcador);
+	}
+
+	public static void Main(string[] args)
+	{
+		Engine.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "partida");
+		Directory.CreateDirectory(Engine.persistentDataPath);
+		Engine.scenes["menu"] = Menu;
+		PrimeraEscena();
+		Engine.RunUntil(() => Application.loadedLevelName == "menu", 1000);
+		Engine.RunSeconds(3);
+		GameObject marcador = GameObject.Find("marcadorVidas");
+		Console.WriteLine("scene loaded: " + Application.loadedLevelName);
+		Console.WriteLine("language: " + T.idioma + " (" + T.Find("*marcadorconquis") + ")");
+		Console.WriteLine("music: " + GameObject.Find("musicManager").audio.clip + (GameObject.Find("musicManager").audio.isPlaying ? " playing" : " stopped"));
+		Console.WriteLine("lives: " + marcador.transform.Find("vidas").GetComponent<TextMesh>().text);
+		Console.WriteLine("clock: " + marcador.transform.Find("tiempo").GetComponent<TextMesh>().text);
+	}
+}
