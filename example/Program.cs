@@ -8,10 +8,12 @@ using UnityEngine;
 public static class Program
 {
 	/// <summary>The first scene: the managers that survive scene loads, the language, and the intro logo.</summary>
-	public static void PrimeraEscena()
+	public static void PrimeraEscena(string servidor, string cuenta)
 	{
 		GameObject fb = Engine.Build("facebookManager", typeof(FacebookManager), typeof(FBManager));
 		fb.GetComponent<FacebookManager>().manager = fb;
+		fb.GetComponent<FBManager>().servidor = servidor;
+		fb.GetComponent<FBManager>().cuenta = cuenta;
 		Engine.Enter(fb);
 		GameObject music = Engine.Build("musicManager", typeof(AudioSource), typeof(MusicManager));
 		MusicManager mm = music.GetComponent<MusicManager>();
@@ -42,14 +44,29 @@ public static class Program
 		Engine.Enter(marcador);
 	}
 
+	/// <summary>The sign-in popup, as the connect button opens it.</summary>
+	public static GameObject Login()
+	{
+		GameObject popup = Engine.Build("popupLogin", typeof(MeshRenderer), typeof(popup_inOut), typeof(popup_login));
+		popup.GetComponent<popup_login>().popupConectado = Engine.Build("popupConectado", typeof(MeshRenderer), typeof(popup_inOut));
+		return popup;
+	}
+
+	/// <summary>Arguments: the save folder, then optionally the game server's address and the account to sign in as.</summary>
 	public static void Main(string[] args)
 	{
 		Engine.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "partida");
 		Directory.CreateDirectory(Engine.persistentDataPath);
 		Engine.scenes["menu"] = Menu;
-		PrimeraEscena();
+		PrimeraEscena(args.Length > 1 ? args[1] : string.Empty, args.Length > 2 ? args[2] : string.Empty);
 		Engine.RunUntil(() => Application.loadedLevelName == "menu", 1000);
 		Engine.RunSeconds(3);
+		if (args.Length > 2)
+		{
+			if (!File.Exists(Path.Combine(Engine.persistentDataPath, "AutoLogin.txt"))) Engine.Enter(Login());
+			Engine.RunUntil(() => G._playerLogged, 3000);
+			Console.WriteLine("signed in: " + (G._playerLogged ? GameObject.Find("facebookManager").GetComponent<FBManager>().getName() : "no"));
+		}
 		GameObject marcador = GameObject.Find("marcadorVidas");
 		Console.WriteLine("scene loaded: " + Application.loadedLevelName);
 		Console.WriteLine("language: " + T.idioma + " (" + T.Find("*marcadorconquis") + ")");

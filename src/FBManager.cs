@@ -115,6 +115,14 @@ public class FBManager : MonoBehaviour
 		_peticiones--;
 		_isWaiting = _peticiones > 0;
 	}
+	/// <summary>
+	/// A request runs on this manager, which outlives the scenes and the objects that ask for it; the
+	/// caller's coroutine only waits for it.
+	/// </summary>
+	IEnumerator EnSegundoPlano(IEnumerator peticion){
+		Coroutine c = StartCoroutine(peticion);
+		yield return c;
+	}
 	WWW Pide(string peticion){
 		return new WWW(servidor + "/" + peticion);
 	}
@@ -138,11 +146,11 @@ public class FBManager : MonoBehaviour
 	}
 	public IEnumerator updatePlayerLives(string lives){
 		_lives = lives;
-		return Guarda(FB.updatePlayerLives);
+		return EnSegundoPlano(Guarda(FB.updatePlayerLives));
 	}
 	public IEnumerator updatePlayerTokens(int token, string count){
 		_tokensArray[token] = count;
-		return Guarda(FB.updatePlayer);
+		return EnSegundoPlano(Guarda(FB.updatePlayer));
 	}
 	/// <summary>
 	/// The callers have already moved _level on; it goes with the level's score and stars.
@@ -150,7 +158,7 @@ public class FBManager : MonoBehaviour
 	public IEnumerator updatePlayerLevel(int level, string score, string stars){
 		_scoresArray[level] = score;
 		_starsArray[level] = stars;
-		return Guarda(FB.updatePlayer);
+		return EnSegundoPlano(Guarda(FB.updatePlayer));
 	}
 
 	void Main(){
@@ -217,6 +225,9 @@ public class FBManager : MonoBehaviour
 	/// score on that level, best first. A guest gets no list.
 	/// </summary>
 	public IEnumerator getFriendsServer(string level, bool scores){
+		return EnSegundoPlano(Amigos(level, scores));
+	}
+	IEnumerator Amigos(string level, bool scores){
 		Empieza();
 		_loadedFriends = false;
 		_friendId = new Array();
@@ -245,6 +256,9 @@ public class FBManager : MonoBehaviour
 	}
 
 	public IEnumerator sendSMS(string to, string text){
+		return EnSegundoPlano(EnviaSMS(to, text));
+	}
+	IEnumerator EnviaSMS(string to, string text){
 		Empieza();
 		if (_loged){
 			WWW www = Pide("send?from=" + Esc(FBid) + "&to=" + Esc(to) + "&text=" + Esc(text));
@@ -256,6 +270,9 @@ public class FBManager : MonoBehaviour
 	/// Fills the texts, the senders and the message ids; a guest's mailbox is empty.
 	/// </summary>
 	public IEnumerator getSMS(){
+		return EnSegundoPlano(LeeSMS());
+	}
+	IEnumerator LeeSMS(){
 		Empieza();
 		_messagesLoaded = false;
 		_messagesArray = new Array();
@@ -278,6 +295,9 @@ public class FBManager : MonoBehaviour
 		Termina();
 	}
 	public IEnumerator deleteSMS(string id){
+		return EnSegundoPlano(BorraSMS(id));
+	}
+	IEnumerator BorraSMS(string id){
 		Empieza();
 		if (_loged){
 			WWW www = Pide("delete?id=" + Esc(id));

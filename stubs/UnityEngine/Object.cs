@@ -170,7 +170,8 @@ namespace UnityEngine
 		public void Invoke(string method, float time) { Engine.invokes.Add(new Engine.Pending { owner = this, method = method, due = Time.time + time }); }
 	}
 
-	public class Transform : Component
+	/// <summary>Enumerates its children, as Unity's does.</summary>
+	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -215,5 +216,6 @@ namespace UnityEngine
 			return t;
 		}
 		public void Rotate(float x, float y, float z) { angle += z; }
+		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 }

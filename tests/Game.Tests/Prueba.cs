@@ -1,4 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
@@ -14,26 +18,46 @@ public abstract class Prueba : IDisposable
 {
 	protected readonly string carpeta = Path.Combine(Path.GetTempPath(), "prueba-" + Guid.NewGuid());
 
-	protected Prueba()
+	/// <summary>The game's static fields as a fresh start leaves them, taken before any test runs.</summary>
+	static readonly Dictionary<FieldInfo, object> iniciales = new Dictionary<FieldInfo, object>();
+
+	static Prueba()
+	{
+		foreach (Type t in new[] { typeof(G), typeof(T), typeof(FB) })
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral) iniciales[f] = Copia(f.GetValue(null));
+	}
+
+	static object Copia(object valor)
+	{
+		if (valor is UnityScript.Lang.Array) return new UnityScript.Lang.Array(((IEnumerable)valor).Cast<object>().ToArray());
+		if (valor is Array) return ((Array)valor).Clone();
+		return valor;
+	}
+
+	protected Prueba() { Dispositivo(carpeta); }
+
+	/// <summary>A device with its own save folder: the game starts there anew.</summary>
+	protected static void Dispositivo(string guardado)
 	{
 		Engine.Reset();
-		Engine.log = TextWriter.Null;
-		Directory.CreateDirectory(carpeta);
-		Engine.persistentDataPath = carpeta;
-		foreach (Type t in new[] { typeof(G), typeof(T), typeof(FB) }) t.TypeInitializer.Invoke(null, null);
+		Engine.log = Environment.GetEnvironmentVariable("GAME_LOG") != null ? Console.Out : TextWriter.Null;
+		Directory.CreateDirectory(guardado);
+		Engine.persistentDataPath = guardado;
+		foreach (var inicial in iniciales) inicial.Key.SetValue(null, Copia(inicial.Value));
 		FlurryAgent.Instance.log.Clear();
 		IAP.Clear();
 		CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
 	}
 
-	public void Dispose() { Directory.Delete(carpeta, true); }
+	public virtual void Dispose() { Directory.Delete(carpeta, true); }
 
 	protected static FBManager FBM { get { return GameObject.Find("facebookManager").GetComponent<FBManager>(); } }
 
 	/// <summary>The first scene, run until the menu is loaded.</summary>
-	protected static void Arranca()
+	protected static void Arranca(string servidor = "", string cuenta = "")
 	{
-		Program.PrimeraEscena();
+		Program.PrimeraEscena(servidor, cuenta);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "menu", 1000));
 	}
 

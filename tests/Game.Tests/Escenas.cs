@@ -1,0 +1,72 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The scenes' objects and prefabs that the tests need, built as the game's scenes hold them (engine
+/// scenes are not written).
+/// </summary>
+public static class Escenas
+{
+	public static GameObject Objeto(GameObject padre, string nombre, params Type[] componentes) { return Engine.Build(padre, nombre, componentes); }
+	public static TextMesh Texto(GameObject padre, string nombre) { return Objeto(padre, nombre, typeof(TextMesh)).GetComponent<TextMesh>(); }
+	public static T Script<T>(GameObject go) where T : Component { return go.GetComponent<T>(); }
+
+	/// <summary>A popup that comes in and goes away, with the given scripts.</summary>
+	public static GameObject Popup(string nombre, params Type[] componentes)
+	{
+		GameObject p = Objeto(null, nombre, typeof(MeshRenderer), typeof(popup_inOut));
+		foreach (Type t in componentes) p.AddComponent(t);
+		return p;
+	}
+
+	/// <summary>A player's tile on the map, with its picture.</summary>
+	public static GameObject FichaJugador()
+	{
+		GameObject f = Objeto(null, "fichaJugador", typeof(ficha_info));
+		Script<ficha_info>(f).fotoObject = Objeto(f, "foto", typeof(MeshRenderer));
+		return f;
+	}
+
+	/// <summary>The footprints with up to three stars under a finished level.</summary>
+	public static GameObject Huellas()
+	{
+		GameObject h = Objeto(null, "huellas", typeof(info_huellas));
+		info_huellas i = Script<info_huellas>(h);
+		i.huella1 = Objeto(h, "h1", typeof(MeshRenderer)); i.huella1Sombra = Objeto(h, "s1", typeof(MeshRenderer));
+		i.huella2 = Objeto(h, "h2", typeof(MeshRenderer)); i.huella2Sombra = Objeto(h, "s2", typeof(MeshRenderer));
+		i.huella3 = Objeto(h, "h3", typeof(MeshRenderer)); i.huella3Sombra = Objeto(h, "s3", typeof(MeshRenderer));
+		foreach (GameObject o in new[] { i.huella1, i.huella1Sombra, i.huella2, i.huella2Sombra, i.huella3, i.huella3Sombra }) o.renderer.enabled = false;
+		return h;
+	}
+
+	/// <summary>
+	/// The map scene: the map with tiles ficha001..fichaN spread 100 apart, each labelled with its level
+	/// and opening the given level popups; loadFriends places the players on it.
+	/// </summary>
+	public static GameObject Mapa(int fichas, GameObject popupConConexion = null, GameObject popupSinConexion = null)
+	{
+		GameObject mapa = Objeto(null, "mapa", typeof(BoxCollider2D));
+		for (int i = 1; i <= fichas; i++)
+		{
+			GameObject f = Objeto(mapa, "ficha" + i.ToString("000"), typeof(CircleCollider2D), typeof(feedback), typeof(ficha));
+			f.transform.localPosition = new Vector3(i * 100, i * 10, 0);
+			Texto(f, "texto").text = i.ToString();
+			Script<ficha>(f).popupConConexion = popupConConexion;
+			Script<ficha>(f).popupSinConexion = popupSinConexion;
+		}
+		Engine.Enter(mapa);
+		GameObject amigos = Objeto(null, "loadFriends", typeof(loadFriends));
+		Script<loadFriends>(amigos).typeToInstantiate = FichaJugador();
+		Script<loadFriends>(amigos).huellasToInstantiate = Huellas();
+		Engine.Enter(amigos);
+		return mapa;
+	}
+
+	/// <summary>The tiles of the players that are on a level's tile.</summary>
+	public static int Jugadores(GameObject ficha)
+	{
+		int n = 0;
+		foreach (Transform t in ficha.transform) if (t.GetComponent<ficha_info>()) n++;
+		return n;
+	}
+}
