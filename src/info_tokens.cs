@@ -16,7 +16,7 @@ public class info_tokens : MonoBehaviour {
 		Array _requiredTokensArray = new Array();
 		if(G._selectedLevel != string.Empty){
 			int level = int.Parse(G._selectedLevel);
-			_requiredTokensArray = (Array)G._levelATokens[level];
+			_requiredTokensArray = (System.Array)G._levelATokens[level];
 		}
 
 		// Every token is cleared from use before the buttons for this level are built.

@@ -49,7 +49,7 @@ public static class Escenas
 		for (int i = 1; i <= fichas; i++)
 		{
 			GameObject f = Objeto(mapa, "ficha" + i.ToString("000"), typeof(CircleCollider2D), typeof(feedback), typeof(ficha));
-			f.transform.localPosition = new Vector3(i * 100, i * 10, 0);
+			f.transform.localPosition = new Vector3(100 + i * 100, -150, 0);
 			Texto(f, "texto").text = i.ToString();
 			Script<ficha>(f).popupConConexion = popupConConexion;
 			Script<ficha>(f).popupSinConexion = popupSinConexion;
@@ -68,5 +68,56 @@ public static class Escenas
 		int n = 0;
 		foreach (Transform t in ficha.transform) if (t.GetComponent<ficha_info>()) n++;
 		return n;
+	}
+
+	/// <summary>The level definitions, read as the map scene reads them.</summary>
+	public static void Niveles()
+	{
+		Engine.Enter(Objeto(null, "loadLevelInfo", typeof(loadLevelInfo)));
+		Engine.Frame();
+	}
+
+	/// <summary>
+	/// The level popup: target, stars, help text, the level's token buttons and the play button with
+	/// its no-lives popups.
+	/// </summary>
+	public static GameObject PopupNivel()
+	{
+		GameObject p = Popup("popupNivel", typeof(info_target), typeof(info_starsLevel), typeof(popup_c_ayuda), typeof(info_tokens));
+		info_target t = Script<info_target>(p);
+		t.objetivoTipo = Texto(p, "tipo"); t.objetivoValor = Texto(p, "valor"); t.objetivoPar = Texto(p, "par");
+		info_starsLevel e = Script<info_starsLevel>(p);
+		e.levelObject = Objeto(p, "dia", typeof(TextMesh));
+		e.huella1 = Objeto(p, "h1", typeof(MeshRenderer)); e.huella2 = Objeto(p, "h2", typeof(MeshRenderer)); e.huella3 = Objeto(p, "h3", typeof(MeshRenderer));
+		foreach (GameObject h in new[] { e.huella1, e.huella2, e.huella3 }) h.renderer.enabled = false;
+		popup_c_ayuda a = Script<popup_c_ayuda>(p);
+		a.texto1 = Texto(p, "ayuda1"); a.texto2 = Texto(p, "ayuda2"); a.texto3 = Texto(p, "ayuda3");
+		info_tokens i = Script<info_tokens>(p);
+		i.parentObject = Objeto(p, "comodines");
+		i.typeToInstantiate = Comodin();
+		GameObject jugar = Objeto(p, "jugar", typeof(BoxCollider2D), typeof(boton_jugar_update_tokens));
+		Script<boton_jugar_update_tokens>(jugar).popUpNoLivesConnected = Popup("sinVidasConectado");
+		Script<boton_jugar_update_tokens>(jugar).popUpNoLivesNotConnected = Popup("sinVidas");
+		return p;
+	}
+
+	/// <summary>A token's button, with its buy popup for when none are left.</summary>
+	static GameObject Comodin()
+	{
+		GameObject c = Objeto(null, "comodin", typeof(BoxCollider2D), typeof(tokenButton_info));
+		tokenButton_info t = Script<tokenButton_info>(c);
+		t.tokenTextObject = Texto(c, "cuenta");
+		t.fotoToken = Objeto(c, "foto", typeof(MeshRenderer));
+		t.tickObject = Objeto(c, "tick", typeof(MeshRenderer));
+		GameObject compra = Popup("comprarComodin", typeof(buy_token_info));
+		buy_token_info b = Script<buy_token_info>(compra);
+		b.fotoTokenImage = Objeto(compra, "foto1", typeof(MeshRenderer));
+		b.fotoTokenImage2 = Objeto(compra, "foto2", typeof(MeshRenderer));
+		b.titulo = Texto(compra, "titulo");
+		b.precio = Texto(compra, "precio");
+		b.botonComprar = Objeto(compra, "comprar", typeof(BoxCollider2D), typeof(boton_comprar));
+		Script<boton_comprar>(b.botonComprar).texto = Texto(b.botonComprar, "texto");
+		t.popupComodin = compra;
+		return c;
 	}
 }
