@@ -100,11 +100,13 @@ namespace UnityEngine
 		public static void Drag(GameObject go, Vector3 screenPoint) { Input.mousePosition = screenPoint; mouse.Add(new KeyValuePair<GameObject, string>(go, "OnMouseDrag")); }
 		public static void PressKey(KeyCode key) { Input.keyDown = key; }
 
-		/// <summary>One frame: Start, FixedUpdate, mouse events, Update, due Invokes, coroutines, then the end of the frame.</summary>
+		/// <summary>One frame: Start (the newest objects first, children before their parents, as Unity's scene loads tend to), FixedUpdate, mouse events, Update, due Invokes, coroutines, then the end of the frame.</summary>
 		public static void Frame()
 		{
-			foreach (MonoBehaviour b in Behaviours())
-				if (!b.started && b.enabled) { b.started = true; Call(b, "Start", null, false); }
+			var nuevos = new List<MonoBehaviour>(Behaviours());
+			nuevos.Reverse();
+			foreach (MonoBehaviour b in nuevos)
+				if (!b.started && b.enabled && b && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start", null, false); }
 			foreach (MonoBehaviour b in Behaviours()) if (b.started && b.enabled) Call(b, "FixedUpdate", null, false);
 			foreach (var m in mouse.ToArray())
 			{

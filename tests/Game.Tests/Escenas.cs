@@ -120,4 +120,46 @@ public static class Escenas
 		t.popupComodin = compra;
 		return c;
 	}
+
+	/// <summary>
+	/// A level scene in the given action mode: the start, the hero with its look, the scoreboard and its
+	/// failure popup, and the gameplay camera, under the root that prepares them for play.
+	/// </summary>
+	public static GameObject Nivel(string accion)
+	{
+		GameObject nivel = Objeto(null, "nivel", typeof(prepareForGamePlay));
+		nivel.transform.localScale = new Vector3(100, 100, 1);
+		Objeto(nivel, "colliderStart", typeof(MeshRenderer), typeof(BoxCollider2D), typeof(colliderStart)).transform.localPosition = new Vector3(1, 0.5f, 0);
+		GameObject heroe = Objeto(nivel, "player", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(AudioSource), typeof(MeshRenderer), typeof(player));
+		player p = Script<player>(heroe);
+		typeof(player).GetField("action" + accion).SetValue(p, true);
+		p.powerBar = Objeto(heroe, "powerBar", typeof(MeshRenderer));
+		p.powerFrame = Objeto(heroe, "powerFrame", typeof(MeshRenderer));
+		p.burbuja = Objeto(heroe, "burbuja", typeof(MeshRenderer));
+		p.jumpArch = Objeto(heroe, "jumpArch", typeof(MeshRenderer));
+		p.burbuja.SetActive(false);
+		p.jumpArch.SetActive(false);
+		GameObject pj = Objeto(heroe, "pj", typeof(MeshRenderer), typeof(AudioSource), typeof(playerAnimator));
+		Script<playerAnimator>(pj).playerParent = heroe;
+		GameObject marcador = Objeto(nivel, "objectScoreBoard2", typeof(objectScoreBoard));
+		objectScoreBoard m = Script<objectScoreBoard>(marcador);
+		m.tipo = Texto(marcador, "tipo"); m.valor = Texto(marcador, "valor"); m.action = Texto(marcador, "accion");
+		m.popup = Popup("fracaso", typeof(popup_b_fracasoAlternativo));
+		Script<popup_b_fracasoAlternativo>(m.popup).texto = Texto(m.popup, "texto");
+		GameObject cam = Objeto(nivel, "Camera_gameplay", typeof(Camera), typeof(camara));
+		Script<camara>(cam).textura = Objeto(cam, "textura");
+		return nivel;
+	}
+
+	/// <summary>An object of the level with a collider and a tag, placed in the level's units.</summary>
+	public static GameObject Pieza(GameObject nivel, string nombre, string etiqueta, float x, float y, params Type[] componentes)
+	{
+		GameObject o = Objeto(nivel, nombre, componentes);
+		if (!o.collider2D) o.AddComponent<BoxCollider2D>();
+		if (!o.renderer) o.AddComponent<MeshRenderer>();
+		if (!o.audio) o.AddComponent<AudioSource>();
+		o.tag = etiqueta;
+		o.transform.localPosition = new Vector3(x, y, 0);
+		return o;
+	}
 }
