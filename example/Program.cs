@@ -23,7 +23,11 @@ public static class Program
 		mm.music_celebration = new AudioClip { name = "celebration" };
 		Engine.Enter(music);
 		Engine.Enter(Engine.Build("timeManager", typeof(TimeManager)));
-		Engine.Enter(Engine.Build("InappManager", typeof(inappManager)));
+		GameObject tienda = Engine.Build("InappManager", typeof(inappManager));
+		GameObject restaurado = Engine.Build("popupRestaurar", typeof(MeshRenderer), typeof(popup_inOut), typeof(popupRestaurar));
+		restaurado.GetComponent<popupRestaurar>().texto = Engine.Build(restaurado, "texto", typeof(TextMesh)).GetComponent<TextMesh>();
+		tienda.GetComponent<inappManager>().popupRestaurar = restaurado;
+		Engine.Enter(tienda);
 		Engine.Enter(Engine.Build("flurryManager", typeof(FlurryManager)));
 		Engine.Enter(Engine.Build("androidButtonsManager", typeof(androidButtonsManager)));
 		Engine.Enter(Engine.Build("T", typeof(T)));

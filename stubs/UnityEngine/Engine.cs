@@ -47,13 +47,21 @@ namespace UnityEngine
 			Input.down = Input.held = Input.up = false; Input.keyDown = KeyCode.None;
 		}
 
-		/// <summary>An object outside the scene (a prefab until it enters), with the given components.</summary>
+		/// <summary>
+		/// An object outside the scene (a prefab until it enters), with the given components; their public
+		/// strings are empty rather than null, as Unity loads a scene's fields.
+		/// </summary>
 		public static GameObject Build(string name, params Type[] components) { return Build(null, name, components); }
 		public static GameObject Build(GameObject parent, string name, params Type[] components)
 		{
 			var go = new GameObject(name);
 			if (parent != null) go.transform.parent = parent.transform;
-			foreach (Type t in components) go.AddComponent(t);
+			foreach (Type t in components)
+			{
+				Component c = go.AddComponent(t);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, string.Empty);
+			}
 			return go;
 		}
 
