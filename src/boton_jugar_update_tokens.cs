@@ -31,9 +31,9 @@ public class boton_jugar_update_tokens : MonoBehaviour{
 		
 		bool canPlay = true;
 		
-		// A level with a "VIDAS" objective needs at least as many lives as the objective value.
+		// A level with a "lives" objective needs at least as many lives as the objective value.
 		// Any other level needs at least 1 life.
-		if (levelObjective.ToUpper() == "VIDAS") {
+		if (levelObjective.ToUpper() == "LIVES") {
 			if (objective > playerLives)
 				canPlay = false;
 		} else if (playerLives < 1)

@@ -47,7 +47,7 @@ public class nube : MonoBehaviour
 		{
 		}
 	}
-	public virtual void Open() {}
+	public virtual void Open() { state = "open"; }
 	public virtual void Close() {}
 	public virtual void Main() {}
 }
