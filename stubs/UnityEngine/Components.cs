@@ -85,10 +85,7 @@ namespace UnityEngine
 		public Vector2 size = Vector2.one;
 	}
 
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-	}
+	public class CircleCollider2D : Collider2D { }
 
 	/// <summary>A contact as the host reports it: the other object touched.</summary>
 	public class Collision2D
@@ -96,8 +93,6 @@ namespace UnityEngine
 		public Collision2D(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider2D collider { get { return gameObject.collider2D; } }
-		public Rigidbody2D rigidbody { get { return gameObject.rigidbody2D; } }
 	}
 
 	/// <summary>An orthographic camera over a screen of pixelHeight pixels and the camera's aspect.</summary>

@@ -67,12 +67,8 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
-			foreach (string ext in new[] { ".txt", ".bytes", ".json", ".xml", ".csv" })
-			{
-				string file = Path.Combine(Engine.resourcesPath, path + ext);
-				if (File.Exists(file)) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
-			}
-			return null;
+			string file = Path.Combine(Engine.resourcesPath, path + ".txt");
+			return File.Exists(file) ? new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) } : null;
 		}
 	}
 
