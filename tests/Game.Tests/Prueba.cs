@@ -47,7 +47,7 @@ public abstract class Prueba : IDisposable
 		foreach (var inicial in iniciales) inicial.Key.SetValue(null, Copia(inicial.Value));
 		FlurryAgent.Instance.log.Clear();
 		IAP.Clear();
-		CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+		CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("fr-FR");
 	}
 
 	public virtual void Dispose() { Directory.Delete(carpeta, true); }
