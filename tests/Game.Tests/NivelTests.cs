@@ -15,7 +15,12 @@ public class NivelTests : Prueba
 		Arranca();
 		Niveles();
 		G._selectedLevel = level;
-		string escena = (string)G._levelScenesArray[int.Parse(level)];
+		return Modo((string)G._levelScenesArray[int.Parse(level)], accion, piezas);
+	}
+
+	/// <summary>Loads the scene anew, its hero in the given action mode.</summary>
+	GameObject Modo(string escena, string accion, Action<GameObject> piezas = null)
+	{
 		Engine.scenes[escena] = () =>
 		{
 			GameObject nivel = Nivel(accion);
@@ -28,6 +33,9 @@ public class NivelTests : Prueba
 		Assert.Equal("play", Heroe.state);
 		return heroe.transform.parent.gameObject;
 	}
+
+	/// <summary>The level popup's choice: one token in use, the others not.</summary>
+	static void EnUso(int comodin) { for (int i = 0; i < G._tokensName.Length; i++) G._tokenInUseArray[i] = i == comodin; }
 
 	void Toca(GameObject otro) { heroe.SendMessage("OnTriggerEnter2D", otro.collider2D); Engine.Frame(); }
 	void Choca(GameObject otro) { heroe.SendMessage("OnCollisionEnter2D", new Collision2D(otro)); Engine.Frame(); }
@@ -100,7 +108,7 @@ public class NivelTests : Prueba
 	[Fact]
 	public void SinTiempoFallaYConElComodinElRelojVaAMedias()
 	{
-		G._tokenInUseArray[G._token_tiempo_1_2] = true;
+		EnUso(G._token_tiempo_1_2);
 		Juega("1", "Walk");
 		Engine.RunSeconds(59);
 		Assert.Equal("30", GameObject.Find("objectScoreBoard2").transform.Find("valor").GetComponent<TextMesh>().text);
@@ -183,7 +191,7 @@ public class NivelTests : Prueba
 	[Fact]
 	public void ConLaBurbujaElEnemigoNoMata()
 	{
-		G._tokenInUseArray[G._token_burbuja] = true;
+		EnUso(G._token_burbuja);
 		GameObject uno = null;
 		Juega("1", "Walk", n => uno = Enemigo(n, 2));
 		Assert.True(heroe.transform.Find("burbuja").gameObject.activeSelf);
@@ -214,5 +222,165 @@ public class NivelTests : Prueba
 		Engine.Press();
 		Engine.Run(3);
 		Assert.True(heroe.transform.Find("pj").localScale.x < 0);
+	}
+
+	[Fact]
+	public void CadaModoRespondeAlToqueASuManera()
+	{
+		Juega("1", "Run");
+		Engine.Click();
+		Assert.Equal(0.125f, heroe.rigidbody2D.velocity.x);
+		Modo("walk", "Road");
+		Engine.Frame();
+		Assert.Equal(0.25f, heroe.rigidbody2D.velocity.y);
+		Engine.Click();
+		Assert.Equal(-0.25f, heroe.rigidbody2D.velocity.y);
+		Modo("walk", "Puzzle");
+		Engine.Click();
+		Engine.Frame();
+		Assert.Equal(new Vector2(0, 0.5f).ToString(), heroe.rigidbody2D.velocity.ToString());
+		Modo("walk", "Fly");
+		Engine.Press();
+		Engine.Run(2);
+		Assert.Equal(2, heroe.rigidbody2D.velocity.y);
+		Engine.Release();
+		Engine.Run(2);
+		Assert.Equal(-2, heroe.rigidbody2D.velocity.y);
+		Modo("walk", "Pause");
+		Engine.Frame();
+		Assert.Equal(0.5f, heroe.rigidbody2D.velocity.x);
+		Engine.Press();
+		Engine.Run(2);
+		Assert.Equal(0, heroe.rigidbody2D.velocity.x);
+		Modo("walk", "Attack");
+		Engine.Press();
+		Engine.Frame();
+		Assert.Equal(0, heroe.renderer.material.color.g);
+		Engine.Release();
+		Engine.RunSeconds(0.5f);
+		Assert.Equal(1, heroe.renderer.material.color.g);
+	}
+
+	[Fact]
+	public void LosPasosLlevanAlHeroeYElActivadorDespiertaLoQueEnlaza()
+	{
+		GameObject tunel = null, escalera = null, portal = null, activador = null, rata = null;
+		Juega("1", "Tunnels", n =>
+		{
+			tunel = Pieza(n, "tunel", "tunnel", 2, 0, typeof(objectTunnel));
+			escalera = Pieza(n, "escalera", "ladder", 3, 0, typeof(objectLadder));
+			portal = Pieza(n, "portal", "teleport", 4, 0, typeof(colliderTeleport));
+			rata = Pieza(n, "rata", "enemy", 6, 0, typeof(Rigidbody2D), typeof(enemyRata));
+			activador = Pieza(n, "activador", "activator", 5, 0, typeof(colliderActivator));
+			Script<objectTunnel>(tunel).target = Objeto(n, "salidaTunel");
+			Script<objectLadder>(escalera).target = Objeto(n, "arriba");
+			Script<colliderTeleport>(portal).target = Objeto(n, "destino");
+			Script<colliderActivator>(activador).@object = rata;
+			Script<enemyRata>(rata).velocity = new Vector2(-0.5f, 0);
+			Script<objectTunnel>(tunel).target.transform.localPosition = new Vector3(7, 1, 0);
+			Script<objectLadder>(escalera).target.transform.localPosition = new Vector3(3, 2, 0);
+			Script<colliderTeleport>(portal).target.transform.localPosition = new Vector3(9, 3, 0);
+		});
+		Assert.False(portal.renderer.enabled);
+		Toca(tunel);
+		Assert.Equal(1, heroe.transform.position.x);
+		Engine.Press();
+		Toca(tunel);
+		Assert.Equal(new Vector3(7, 1, 0).ToString(), heroe.transform.position.ToString());
+		Engine.Press();
+		Toca(escalera);
+		Assert.Equal(new Vector3(3, 2, 0).ToString(), heroe.transform.position.ToString());
+		Toca(portal);
+		Assert.Equal(new Vector3(9, 3, 0).ToString(), heroe.transform.position.ToString());
+		Toca(activador);
+		Engine.Frame();
+		Assert.Equal(-0.5f, rata.rigidbody2D.velocity.x);
+	}
+
+	[Fact]
+	public void LasPlataformasYLasTrampasSiguenSuCiclo()
+	{
+		GameObject parpadea = null, mueve = null, trampa = null, fondo = null;
+		Juega("1", "Walk", n =>
+		{
+			parpadea = Pieza(n, "parpadea", "platformDinamic", 2, 0, typeof(objectPlatformBlink));
+			mueve = Pieza(n, "mueve", "platformDinamic", 3, 0, typeof(Rigidbody2D), typeof(objectPlatformDinamic));
+			Script<objectPlatformDinamic>(mueve).target = Objeto(n, "finRecorrido");
+			Script<objectPlatformDinamic>(mueve).target.transform.localPosition = new Vector3(3, 4, 0);
+			trampa = Pieza(n, "trampa", "tile", 4, 0, typeof(objectTile));
+			Script<objectTile>(trampa).trapGate = Objeto(trampa, "compuerta");
+			fondo = Pieza(n, "fondo", "", 0, 0, typeof(Rigidbody2D), typeof(objectScroll));
+			Script<objectScroll>(fondo).player = n.transform.Find("player").gameObject;
+		});
+		Engine.RunSeconds(0.55f);
+		Assert.False(parpadea.collider2D.enabled);
+		Engine.RunSeconds(0.5f);
+		Assert.True(parpadea.collider2D.enabled);
+		Assert.Equal(1, mueve.rigidbody2D.velocity.y, 3);
+		heroe.rigidbody2D.velocity = new Vector2(0.5f, 0);
+		Engine.Frame();
+		Assert.Equal(-heroe.rigidbody2D.velocity.x, fondo.rigidbody2D.velocity.x);
+		Choca(mueve);
+		Engine.Press();
+		Engine.Run(2);
+		Assert.Equal(0.5f, heroe.rigidbody2D.velocity.x, 3);
+		Assert.Equal(1, heroe.rigidbody2D.velocity.y, 3);
+		Toca(trampa);
+		Assert.Equal("play", Heroe.state);
+		Assert.True(Engine.RunUntil(() => Script<objectTile>(trampa).open, 100));
+		Toca(trampa);
+		Assert.Equal("death", Heroe.state);
+	}
+
+	[Fact]
+	public void LosEnemigosSiguenSuCicloYMuerenConSuHijo()
+	{
+		GameObject aplasta = null, pinchos = null, topo = null, arana = null, vapor = null;
+		Juega("1", "Walk", n =>
+		{
+			aplasta = Pieza(n, "aplasta", "", 2, 5, typeof(enemyAplasta));
+			Script<enemyAplasta>(aplasta).sprite = Objeto(aplasta, "sprite", typeof(Rigidbody2D));
+			Script<enemyAplasta>(aplasta).target = Objeto(n, "suelo");
+			pinchos = Pieza(n, "pinchos", "enemy", 3, 0, typeof(enemyPinchos));
+			Script<enemyPinchos>(pinchos).move = true;
+			topo = Pieza(n, "topo", "", 4, 0, typeof(enemyTopo));
+			Script<enemyTopo>(topo).sprite = Pieza(topo, "sprite", "enemy", 0, 0, typeof(Rigidbody2D), typeof(enemyAnimator), typeof(dieChild));
+			foreach (string f in new[] { "framePause", "frame1", "frame2", "frameDie" })
+				typeof(enemyAnimator).GetField(f).SetValue(Script<enemyAnimator>(Script<enemyTopo>(topo).sprite), Objeto(Script<enemyTopo>(topo).sprite, f, typeof(MeshRenderer)));
+			arana = Pieza(n, "arana", "", 5, 4, typeof(enemySpider));
+			Script<enemySpider>(arana).sprite = Objeto(arana, "sprite", typeof(Rigidbody2D), typeof(MeshRenderer));
+			Script<enemySpider>(arana).cable = Objeto(arana, "cable", typeof(MeshRenderer));
+			Script<enemySpider>(arana).target = Objeto(n, "bajo");
+			vapor = Pieza(n, "vapor", "", 6, 0, typeof(enemyVapor));
+			Script<enemyVapor>(vapor).sprite = Pieza(vapor, "chorro", "enemy", 0, 0);
+		});
+		Engine.RunSeconds(0.55f);
+		Assert.Equal("Untagged", pinchos.tag);
+		Assert.False(pinchos.collider2D.enabled);
+		Assert.Equal("Untagged", Script<enemyVapor>(vapor).sprite.tag);
+		Engine.RunSeconds(0.5f);
+		Assert.Equal("enemy", pinchos.tag);
+		Assert.Equal(-1.25f, Script<enemyAplasta>(aplasta).sprite.rigidbody2D.velocity.y, 3);
+
+		GameObject sprite = Script<enemyTopo>(topo).sprite;
+		Assert.False(sprite.collider2D.enabled);
+		topo.SendMessage("Activate");
+		Engine.Frame();
+		Assert.True(sprite.collider2D.enabled);
+		Assert.True(sprite.transform.Find("frame1").renderer.enabled);
+		Engine.RunSeconds(0.2f);
+		Assert.True(sprite.transform.Find("frame2").renderer.enabled);
+		heroe.SendMessage("OnTriggerEnter2D", sprite.collider2D);
+		Engine.Frame();
+		Assert.Equal("death", Heroe.state);
+		sprite.SendMessage("Die");
+		Engine.Frame();
+		Assert.Equal("Untagged", sprite.tag);
+		Assert.True(sprite.transform.Find("frameDie").renderer.enabled);
+
+		arana.SendMessage("Activate");
+		Assert.Equal(-1, Script<enemySpider>(arana).sprite.rigidbody2D.velocity.y, 3);
+		Engine.RunSeconds(4.05f);
+		Assert.Equal(0, Script<enemySpider>(arana).sprite.rigidbody2D.velocity.y);
 	}
 }

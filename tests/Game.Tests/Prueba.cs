@@ -50,7 +50,12 @@ public abstract class Prueba : IDisposable
 		CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("fr-FR");
 	}
 
-	public virtual void Dispose() { Directory.Delete(carpeta, true); }
+	/// <summary>No script may have thrown: Unity would only have logged it.</summary>
+	public virtual void Dispose()
+	{
+		Directory.Delete(carpeta, true);
+		Assert.Empty(Engine.errors);
+	}
 
 	protected static FBManager FBM { get { return GameObject.Find("facebookManager").GetComponent<FBManager>(); } }
 
