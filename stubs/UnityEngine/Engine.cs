@@ -111,9 +111,9 @@ namespace UnityEngine
 		/// <summary>One frame: Start (the newest objects first, children before their parents, as Unity's scene loads tend to), FixedUpdate, mouse events, Update, due Invokes, coroutines, then the end of the frame.</summary>
 		public static void Frame()
 		{
-			var nuevos = new List<MonoBehaviour>(Behaviours());
-			nuevos.Reverse();
-			foreach (MonoBehaviour b in nuevos)
+			var fresh = new List<MonoBehaviour>(Behaviours());
+			fresh.Reverse();
+			foreach (MonoBehaviour b in fresh)
 				if (!b.started && b.enabled && b && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start", null, false); }
 			foreach (MonoBehaviour b in Behaviours()) if (b.started && b.enabled) Call(b, "FixedUpdate", null, false);
 			foreach (var m in mouse.ToArray())
