@@ -230,11 +230,7 @@ public class FBManager : MonoBehaviour
 	IEnumerator Amigos(string level, bool scores){
 		Empieza();
 		_loadedFriends = false;
-		_friendId = new Array();
-		_friendName = new Array();
-		_friendActualLevel = new Array();
-		_friendLevelScore = new Array();
-		_friendImage = new Array();
+		Array ids = new Array(), nombres = new Array(), niveles = new Array(), puntos = new Array(), fotos = new Array();
 		if (_loged){
 			while (!FB.getFriends()) yield return null;
 			WWW www = Pide("friends?id=" + Esc(FBid) + (scores ? "&level=" + Esc(level) : string.Empty));
@@ -243,15 +239,20 @@ public class FBManager : MonoBehaviour
 				foreach (string amigo in www.text.Split('|')){
 					if (amigo == string.Empty) continue;
 					string[] campos = amigo.Split('/');
-					_friendId.push(campos[0]);
-					_friendName.push(campos[1]);
-					_friendActualLevel.push(campos[2]);
-					_friendLevelScore.push(campos[3]);
-					_friendImage.push(null);
+					ids.push(campos[0]);
+					nombres.push(campos[1]);
+					niveles.push(campos[2]);
+					puntos.push(campos[3]);
+					fotos.push(null);
 				}
 				_loadedFriends = true;
 			}
 		}
+		_friendId = ids;
+		_friendName = nombres;
+		_friendActualLevel = niveles;
+		_friendLevelScore = puntos;
+		_friendImage = fotos;
 		Termina();
 	}
 
@@ -275,9 +276,7 @@ public class FBManager : MonoBehaviour
 	IEnumerator LeeSMS(){
 		Empieza();
 		_messagesLoaded = false;
-		_messagesArray = new Array();
-		_friendMessagesArray = new Array();
-		_idMessagesArray = new Array();
+		Array mensajes = new Array(), amigos = new Array(), ids = new Array();
 		if (_loged){
 			WWW www = Pide("messages?id=" + Esc(FBid));
 			yield return www;
@@ -285,12 +284,15 @@ public class FBManager : MonoBehaviour
 				foreach (string mensaje in www.text.Split('|')){
 					if (mensaje == string.Empty) continue;
 					string[] campos = mensaje.Split('/');
-					_idMessagesArray.push(campos[0]);
-					_friendMessagesArray.push(campos[1]);
-					_messagesArray.push(campos[2]);
+					ids.push(campos[0]);
+					amigos.push(campos[1]);
+					mensajes.push(campos[2]);
 				}
 			}
 		}
+		_messagesArray = mensajes;
+		_friendMessagesArray = amigos;
+		_idMessagesArray = ids;
 		_messagesLoaded = true;
 		Termina();
 	}

@@ -383,4 +383,42 @@ public class NivelTests : Prueba
 		Engine.RunSeconds(4.05f);
 		Assert.Equal(0, Script<enemySpider>(arana).sprite.rigidbody2D.velocity.y);
 	}
+
+	[Fact]
+	public void LasFlechasLosPajarosLasBolasYLasEstalactitasSeActivanYCaen()
+	{
+		GameObject flecha = null, pajaro = null, bola = null, estalactita = null;
+		Juega("1", "Walk", n =>
+		{
+			flecha = Pieza(n, "flecha", "enemy", 2, 0, typeof(Rigidbody2D), typeof(enemyFlecha));
+			Script<enemyFlecha>(flecha).velocity = new Vector2(-1, -0.5f);
+			pajaro = Pieza(n, "pajaro", "enemy", 3, 0, typeof(Rigidbody2D), typeof(enemyPajaro));
+			Script<enemyPajaro>(pajaro).velocity = new Vector2(-2, 0);
+			bola = Pieza(n, "bola", "enemy", 4, 0, typeof(Rigidbody2D), typeof(enemyBall));
+			estalactita = Pieza(n, "estalactita", "", 5, 3, typeof(enemyEstalactita));
+			Script<enemyEstalactita>(estalactita).sprite = Pieza(estalactita, "roca", "enemy", 0, 0, typeof(Rigidbody2D));
+			Script<enemyEstalactita>(estalactita).target = Objeto(n, "suelo");
+		});
+		foreach (GameObject e in new[] { flecha, pajaro, bola, estalactita }) e.SendMessage("Activate");
+		Engine.Frame();
+		Assert.Equal(new Vector2(-1, -0.5f).ToString(), flecha.rigidbody2D.velocity.ToString());
+		Assert.Equal(-2, pajaro.rigidbody2D.velocity.x);
+		Assert.Equal(0.5f, bola.rigidbody2D.velocity.x);
+		Assert.True(bola.audio.isPlaying);
+		GameObject roca = Script<enemyEstalactita>(estalactita).sprite;
+		Assert.Equal(-0.75f, roca.rigidbody2D.velocity.y, 3);
+		Engine.RunSeconds(4.05f);
+		Assert.Equal("Untagged", roca.tag);
+		Assert.True(roca.collider2D.isTrigger);
+		Assert.Equal(0, roca.rigidbody2D.velocity.y);
+
+		flecha.SendMessage("Die");
+		pajaro.SendMessage("Die");
+		Engine.Frame();
+		Assert.True(flecha.rigidbody2D.isKinematic && pajaro.rigidbody2D.isKinematic);
+		Assert.Equal("Untagged", pajaro.tag);
+		flecha.transform.position = new Vector3(2, -3, 0);
+		Engine.Frame();
+		Assert.False(flecha);
+	}
 }
