@@ -141,4 +141,20 @@ public class CelebracionTests : Prueba
 		Assert.Equal("5", G._selectedLevel);
 		Assert.NotNull(GameObject.Find("nivelOtraVez(Clone)"));
 	}
+
+	[Fact]
+	public void ElFinDeNivelSencilloEnviaVidasYResultadoYVuelveAlMapa()
+	{
+		Arranca();
+		G._endLevel = true;
+		G._selectedLevel = "1";
+		G.deaths = 2;
+		Engine.Enter(Objeto(null, "levelEnd", typeof(levelEndManager)));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "mapa", 100));
+		Assert.Equal("98", FBM._lives);
+		Assert.Equal("2", FBM._level);
+		Assert.Equal(0, G.deaths);
+		Assert.InRange(int.Parse((string)FBM._scoresArray[1]), 1, 1999);
+		Assert.InRange(int.Parse((string)FBM._starsArray[1]), 1, 2);
+	}
 }
