@@ -230,30 +230,36 @@ public class FBManager : MonoBehaviour
 	IEnumerator Amigos(string level, bool scores){
 		Empieza();
 		_loadedFriends = false;
-		Array ids = new Array(), nombres = new Array(), niveles = new Array(), puntos = new Array(), fotos = new Array();
+		WWW www = null;
 		if (_loged){
 			while (!FB.getFriends()) yield return null;
-			WWW www = Pide("friends?id=" + Esc(FBid) + (scores ? "&level=" + Esc(level) : string.Empty));
+			www = Pide("friends?id=" + Esc(FBid) + (scores ? "&level=" + Esc(level) : string.Empty));
 			yield return www;
-			if (www.error == null){
-				foreach (string amigo in www.text.Split('|')){
-					if (amigo == string.Empty) continue;
-					string[] campos = amigo.Split('/');
-					ids.push(campos[0]);
-					nombres.push(campos[1]);
-					niveles.push(campos[2]);
-					puntos.push(campos[3]);
-					fotos.push(null);
-				}
-				_loadedFriends = true;
-			}
 		}
-		_friendId = ids;
-		_friendName = nombres;
-		_friendActualLevel = niveles;
-		_friendLevelScore = puntos;
-		_friendImage = fotos;
+		Array[] columnas = Columnas(www, 5);
+		_friendId = columnas[0];
+		_friendName = columnas[1];
+		_friendActualLevel = columnas[2];
+		_friendLevelScore = columnas[3];
+		_friendImage = columnas[4];
+		_loadedFriends = www != null && www.error == null;
 		Termina();
+	}
+	/// <summary>
+	/// The answer's records ('|') as columns of their fields ('/'); a column past the fields holds
+	/// nulls, and no answer or an error gives empty columns. New lists each time, handed over whole, so
+	/// two requests at once never mix their rows.
+	/// </summary>
+	Array[] Columnas(WWW www, int n){
+		Array[] columnas = new Array[n];
+		for (int i = 0; i < n; i++) columnas[i] = new Array();
+		if (www == null || www.error != null) return columnas;
+		foreach (string registro in www.text.Split('|')){
+			if (registro == string.Empty) continue;
+			string[] campos = registro.Split('/');
+			for (int i = 0; i < n; i++) columnas[i].push(i < campos.Length ? campos[i] : null);
+		}
+		return columnas;
 	}
 
 	public IEnumerator sendSMS(string to, string text){
@@ -276,23 +282,15 @@ public class FBManager : MonoBehaviour
 	IEnumerator LeeSMS(){
 		Empieza();
 		_messagesLoaded = false;
-		Array mensajes = new Array(), amigos = new Array(), ids = new Array();
+		WWW www = null;
 		if (_loged){
-			WWW www = Pide("messages?id=" + Esc(FBid));
+			www = Pide("messages?id=" + Esc(FBid));
 			yield return www;
-			if (www.error == null){
-				foreach (string mensaje in www.text.Split('|')){
-					if (mensaje == string.Empty) continue;
-					string[] campos = mensaje.Split('/');
-					ids.push(campos[0]);
-					amigos.push(campos[1]);
-					mensajes.push(campos[2]);
-				}
-			}
 		}
-		_messagesArray = mensajes;
-		_friendMessagesArray = amigos;
-		_idMessagesArray = ids;
+		Array[] columnas = Columnas(www, 3);
+		_idMessagesArray = columnas[0];
+		_friendMessagesArray = columnas[1];
+		_messagesArray = columnas[2];
 		_messagesLoaded = true;
 		Termina();
 	}
