@@ -85,8 +85,10 @@ public class TimeManager : MonoBehaviour
 			if(ActualizaVidas(a - vidas_tiempo)){
 				vidas_tiempo = 0;
 				// The life whose due time just passed is added here on top of those ActualizaVidas
-				// counted.
+				// counted, up to the maximum.
 				vidas++;
+				if(vidas > G._vidas_max)
+					vidas = G._vidas_max;
 				vidas_tiempoQueda = 0;
 				if(vidas < G._vidas_max)
 					ActivaTiempoVidas();				

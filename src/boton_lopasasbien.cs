@@ -6,7 +6,8 @@ public class boton_lopasasbien : MonoBehaviour{
 	public string linkIos;
 	
 	void OnMouseDown () {
-		// The Android link is opened on every platform.
+		// The vote is kept, so lopasasbienManager prompts no more. The Android link is opened on every platform.
+		new System.IO.FileInfo(Application.persistentDataPath + "/votado.txt").CreateText().Close();
 		Application.OpenURL(linkAndroid);
 	}
 }

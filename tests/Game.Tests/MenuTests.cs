@@ -181,18 +181,17 @@ public class MenuTests : Prueba
 		Engine.Run(1);
 		Assert.NotNull(GameObject.Find("valorar(Clone)"));
 
+		GameObject tienda = Engine.Enter(Objeto(null, "votar", typeof(BoxCollider2D), typeof(boton_lopasasbien)));
+		Script<boton_lopasasbien>(tienda).linkAndroid = "market://details?id=juego";
+		Engine.Click(tienda);
+		Assert.Equal("market://details?id=juego", Engine.openedUrls[0]);
+
 		Guarda("tiempovoto.txt", (ahora - 86402).ToString());
-		Guarda("votado.txt", "");
 		Object.Destroy(GameObject.Find("valorar(Clone)"));
 		Engine.Run(1);
 		Engine.Enter(Engine.Build("tercero", typeof(lopasasbienManager))).GetComponent<lopasasbienManager>().popup = Objeto(null, "valorar");
 		Engine.Run(1);
 		Assert.Null(GameObject.Find("valorar(Clone)"));
-
-		GameObject tienda = Engine.Enter(Objeto(null, "votar", typeof(BoxCollider2D), typeof(boton_lopasasbien)));
-		Script<boton_lopasasbien>(tienda).linkAndroid = "market://details?id=juego";
-		Engine.Click(tienda);
-		Assert.Equal("market://details?id=juego", Engine.openedUrls[0]);
 	}
 
 	[Fact]
