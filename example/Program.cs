@@ -69,6 +69,8 @@ public static class Program
 		{
 			if (!File.Exists(Path.Combine(Engine.persistentDataPath, "AutoLogin.txt"))) Engine.Enter(Login());
 			Engine.RunUntil(() => G._playerLogged, 3000);
+			// The lives counter and its clock catch up with the account's record.
+			Engine.RunSeconds(1);
 			Console.WriteLine("signed in: " + (G._playerLogged ? GameObject.Find("facebookManager").GetComponent<FBManager>().getName() : "no"));
 		}
 		GameObject marcador = GameObject.Find("marcadorVidas");

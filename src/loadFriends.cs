@@ -232,7 +232,7 @@ using UnityScript.Lang;
              
 
             // Coloco los amigos en el mapa
-            for ( int j=0 ; j<G._num_levels ; j++ )
+            for ( int j=0 ; j<=G._num_levels ; j++ )
             {
                 auxArray = levelsArray[j] as Array;
                 int elementos = auxArray.length;
@@ -256,7 +256,7 @@ using UnityScript.Lang;
             }
 
             // y elimino todo lo que sobra
-            for ( int i=int.Parse(myLevel)+1 ; i<G._num_levels ; i++)
+            for ( int i=int.Parse(myLevel)+1 ; i<=G._num_levels ; i++)
             {
                 componentToGet = "ficha";
                 if ( i < 100 )
@@ -381,7 +381,7 @@ using UnityScript.Lang;
 
         print(">>>>>>>>>>>>>>>>>>>>> 2");
         // Y eliminar el tile que sobra
-        for ( int i=int.Parse(myLevel)+1 ; i<G._num_levels ; i++)
+        for ( int i=int.Parse(myLevel)+1 ; i<=G._num_levels ; i++)
         {
             componentToGet = "ficha";
             if ( i < 100 )

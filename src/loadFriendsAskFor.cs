@@ -22,6 +22,8 @@ public class loadFriendsAskFor : MonoBehaviour {
 		FBM = (FBManager)FacebookManager.GetComponent("FBManager");
 		pageNumber = 0;
 		friendsDontShow = new Array();
+		// The scores' list also holds the player, who asks no lives of themselves.
+		friendsDontShow.Add(FBM.FBid);
 		friendsTilesArray = new Array();
 		friendIDArray = new Array();
 	}
@@ -107,15 +109,17 @@ public class loadFriendsAskFor : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The page number is not clamped and changing it does not redraw the grid. The paging buttons
+	/// The page number is not clamped and changing it redraws the grid. The paging buttons
 	/// are relied on to keep it within range.
 	/// </summary>
 	public void incrementPageNumber(){
 		pageNumber ++;
+		listaAmigos = false;
 	}
 
 	public void decrementPageNumber(){
 		pageNumber --;
+		listaAmigos = false;
 	}
 
 	/// <summary>
