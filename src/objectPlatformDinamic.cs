@@ -149,9 +149,7 @@ public class objectPlatformDinamic : MonoBehaviour {
 			
 			case "onA":
 			
-					// The wait is scaled by stopTimeA, so it lasts one second whatever stopTimeA
-					// is; stopTimeB behaves the same.
-					time = time + stopTimeA * Time.deltaTime;
+					time = time + Time.deltaTime;
 					
 					if (time >= stopTimeA){
 							
@@ -179,7 +177,7 @@ public class objectPlatformDinamic : MonoBehaviour {
 					
 			case "onB":
 			
-					time = time + stopTimeB * Time.deltaTime;
+					time = time + Time.deltaTime;
 					
 					if (time >= stopTimeB){
 							

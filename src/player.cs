@@ -79,6 +79,7 @@ public class player : MonoBehaviour {
     
     
     public float timeAttack;
+    float timeStep;
     
     Transform originalParent;
     Transform myPlatform;
@@ -291,6 +292,15 @@ public class player : MonoBehaviour {
                 else renderer.material.color = new Color(1,1,1);
                 
                 break;
+
+            case "stepbystep":
+				// Each tap takes one step: the hero walks for 0.35 s, as long as an attack's
+				// strike, and then stands.
+				if (Input.GetMouseButtonDown(0)) timeStep = .35f;
+                
+                timeStep -= Time.deltaTime;
+                
+                break;
         }
         
         CheckTriggers();
@@ -377,6 +387,17 @@ public class player : MonoBehaviour {
                         break;
                     
                         case "stepbystep":
+                            // As walk, with the step's window in place of the held tap.
+                            if (myPlatform) {
+                                rigidbody2D.velocity = myPlatform.rigidbody2D.velocity;
+                                if (timeStep > 0) SetVelocityX(myPlatform.rigidbody2D.velocity.x + walkVelocity);
+                            }
+                            else {
+                                SetVelocityY(rigidbody2D.velocity.y + gravity);
+                            
+                                if (timeStep > 0) SetVelocityX(walkVelocity);
+                                else SetVelocityX(0);
+                            }
                             
                         break;
                     

@@ -63,12 +63,17 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		/// <summary>Text files under the Resources folder load as TextAsset; art is not there and loads as null.</summary>
+		/// <summary>
+		/// Text files under the Resources folder load as TextAsset. The art is not there: a texture or an
+		/// audio clip loads as a blank placeholder named by its path.
+		/// </summary>
 		public static Object Load(string path, Type type)
 		{
-			if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
 			string file = Path.Combine(Engine.resourcesPath, path + ".txt");
-			return File.Exists(file) ? new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) } : null;
+			if (type.IsAssignableFrom(typeof(TextAsset)) && File.Exists(file)) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
+			if (type.IsAssignableFrom(typeof(Texture2D))) return new Texture2D { name = path };
+			if (type.IsAssignableFrom(typeof(AudioClip))) return new AudioClip { name = path };
+			return null;
 		}
 	}
 

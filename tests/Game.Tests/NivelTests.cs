@@ -205,6 +205,7 @@ public class NivelTests : Prueba
 		GameObject pinchos = null;
 		Juega("1", "Walk", n => pinchos = Pieza(n, "pinchos", "death", 2, 0));
 		Assert.Equal("pjs/pack0/0", G.pj_path);
+		Assert.Equal("pjs/pack0/0", heroe.transform.Find("pj").renderer.material.mainTexture.name);
 		Assert.Equal("0", Lee("numpj.txt"));
 		Toca(pinchos);
 		heroe.transform.position = new Vector3(1, -3, 0);
@@ -259,6 +260,12 @@ public class NivelTests : Prueba
 		Engine.Release();
 		Engine.RunSeconds(0.5f);
 		Assert.Equal(1, heroe.renderer.material.color.g);
+		Modo("walk", "StepByStep");
+		Engine.Click();
+		Assert.Equal(0.5f, heroe.rigidbody2D.velocity.x);
+		Assert.True(heroe.rigidbody2D.velocity.y < 0);
+		Engine.RunSeconds(0.5f);
+		Assert.Equal(0, heroe.rigidbody2D.velocity.x);
 	}
 
 	[Fact]
@@ -307,6 +314,8 @@ public class NivelTests : Prueba
 			mueve = Pieza(n, "mueve", "platformDinamic", 3, 0, typeof(Rigidbody2D), typeof(objectPlatformDinamic));
 			Script<objectPlatformDinamic>(mueve).target = Objeto(n, "finRecorrido");
 			Script<objectPlatformDinamic>(mueve).target.transform.localPosition = new Vector3(3, 4, 0);
+			Script<objectPlatformDinamic>(mueve).stopTimeA = 0.5f;
+			Script<objectPlatformDinamic>(mueve).stopTimeB = 2.5f;
 			trampa = Pieza(n, "trampa", "tile", 4, 0, typeof(objectTile));
 			Script<objectTile>(trampa).trapGate = Objeto(trampa, "compuerta");
 			fondo = Pieza(n, "fondo", "", 0, 0, typeof(Rigidbody2D), typeof(objectScroll));
@@ -314,9 +323,9 @@ public class NivelTests : Prueba
 		});
 		Engine.RunSeconds(0.55f);
 		Assert.False(parpadea.collider2D.enabled);
+		Assert.Equal(1, mueve.rigidbody2D.velocity.y, 3);
 		Engine.RunSeconds(0.5f);
 		Assert.True(parpadea.collider2D.enabled);
-		Assert.Equal(1, mueve.rigidbody2D.velocity.y, 3);
 		heroe.rigidbody2D.velocity = new Vector2(0.5f, 0);
 		Engine.Frame();
 		Assert.Equal(-heroe.rigidbody2D.velocity.x, fondo.rigidbody2D.velocity.x);
@@ -330,6 +339,11 @@ public class NivelTests : Prueba
 		Assert.True(Engine.RunUntil(() => Script<objectTile>(trampa).open, 100));
 		Toca(trampa);
 		Assert.Equal("death", Heroe.state);
+		Assert.True(Engine.RunUntil(() => mueve.rigidbody2D.velocity.y == 0, 300));
+		Engine.RunSeconds(2.4f);
+		Assert.Equal(0, mueve.rigidbody2D.velocity.y);
+		Engine.RunSeconds(0.2f);
+		Assert.Equal(-1, mueve.rigidbody2D.velocity.y, 3);
 	}
 
 	[Fact]

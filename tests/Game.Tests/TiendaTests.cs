@@ -108,6 +108,7 @@ public class TiendaTests : Prueba
 		string nombre = sorteo.Find("nombre").GetComponent<TextMesh>().text;
 		int comodin = System.Array.IndexOf(G._tokensName, nombre.Substring(1));
 		Assert.InRange(comodin, 1, 4);
+		Assert.Equal("Tokens/" + G._tokensName[comodin], sorteo.Find("imagen").renderer.material.mainTexture.name);
 		Engine.Click(sorteo.Find("coger").gameObject);
 		Assert.Equal("3", FBM._tokensArray[comodin]);
 		Assert.Contains("tokens=", Lee("jugador.txt"));
