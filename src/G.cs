@@ -84,9 +84,8 @@ public class G : MonoBehaviour
 		_fracaso = false;
 	}
 	/// <summary>
-	/// Rough seconds count from the local clock treating every month as 30 days and every year as
-	/// 365 × 30 days, so values only compare by order, never as real elapsed time. E.g. one minute
-	/// later adds exactly 60.
+	/// Seconds from the local clock, counted by the calendar, so values compare as real elapsed
+	/// time across months and years. E.g. one minute later adds exactly 60.
 	/// </summary>
 	public static double DameTiempo(){
 		var anio = DateTime.Now.Year;
@@ -101,10 +100,10 @@ public class G : MonoBehaviour
 		double _valor4a = minuto;
 		var segundo = DateTime.Now.Second;
 		double _valor5a = segundo;
-        // Year 2014 gives 2014 × 946,080,000 ≈ 1.9e12; double keeps this exact, while an int cast
-        // of the total overflows.
-        _valor0a = (_valor0a * 365 * 30 * 24 * 60 * 60);
-        _valor1a = (_valor1a * 30 * 24 * 60 * 60);
+        // The year and the month count the calendar's days before them (year 2014 starts at about
+        // 6.35e10); double keeps this exact, while an int cast of the total overflows.
+        _valor0a = (new DateTime(anio, 1, 1) - DateTime.MinValue).TotalSeconds;
+        _valor1a = (new DateTime(anio, mes, 1).DayOfYear - 1) * 24 * 60 * 60;
         _valor2a = (_valor2a * 24 * 60 * 60);
         _valor3a = (_valor3a * 60 * 60);
         _valor4a = (_valor4a * 60);

@@ -39,15 +39,16 @@ public class TimeManager : MonoBehaviour
 		GuardaTiempo ();
 	}
 	/// <summary>
-	/// Credits lives for time passed since the saved due time, then restarts or clears the timer
-	/// and sends the count online.
+	/// Credits the life due at the saved due time and one more per 300 after it, then moves the
+	/// due time on by the lives credited, at most a full 300 from now (a due time further ahead,
+	/// as after the clock was set back, restarts), or clears the timer, and sends the count online.
 	/// </summary>
 	public void ActualizaVidasAlCargar(){
 		vidas = int.Parse (FBM._lives);
 		var ttt1 = G.DameTiempo();
 		print ("*>*>*>*>*>*>>*>*>*>*>*>*> TIEMPO ACTUAL : "+ttt1);
-		if(ActualizaVidas(ttt1 - vidas_tiempo)){
-			ActivaTiempoVidas();
+		if(ActualizaVidas(ttt1 - vidas_tiempo + vidas_tiempoPorVida)){
+			vidas_tiempo = Math.Min(vidas_tiempo + (vidas - int.Parse (FBM._lives)) * vidas_tiempoPorVida, ttt1 + vidas_tiempoPorVida);
 		}else{
 			vidas_tiempo = 0;
 			vidas_tiempoQueda = 0;

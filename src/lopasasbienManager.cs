@@ -56,8 +56,10 @@ public class lopasasbienManager : MonoBehaviour{
         h=DateTime.Now.Hour;
         mi=DateTime.Now.Minute;
         se=DateTime.Now.Second;
-        yr=yr * (System.Int32)(365) * (System.Int32)(30) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
-        mo=mo * (System.Int32)(30) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
+        // The year and the month count the calendar's days before them. The total wraps past
+        // Int32, which leaves the difference of two calls right.
+        yr=(new DateTime(yr, 1, 1) - DateTime.MinValue).Days * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
+        mo=(new DateTime(DateTime.Now.Year, mo, 1).DayOfYear - 1) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
         d=d * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
         h=h * (System.Int32)(60) * (System.Int32)(60);
         mi=mi * (System.Int32)(60);
