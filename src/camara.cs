@@ -9,6 +9,7 @@ public class camara : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject textura;
 	private float vibracion;
 	private float vang;
+	private float posIniY;
 
 	public void Start()
 	{
@@ -152,6 +153,7 @@ public class camara : UnityEngine.MonoBehaviour
 				}
 			}
 		}	
+		posIniY = transform.position.y;
 	}
 
 	public void Update()
@@ -168,15 +170,15 @@ public class camara : UnityEngine.MonoBehaviour
 			// The phase advances 30 rad/s, about 4.8 oscillations per second.
 			vang += 30 * Time.deltaTime;
 			Vector3 position = transform.position;
-			position.y = 0f + (Mathf.Cos(vang) * vibracion);
+			position.y = posIniY + (Mathf.Cos(vang) * vibracion);
 			transform.position = position;
 		}
 		else
 		{
-			// With no shake, y is forced back to 0 and the phase resets.
+			// With no shake, y goes back to where Start put it and the phase resets.
 			vang = 0;
 			Vector3 position = transform.position;
-			position.y = 0;
+			position.y = posIniY;
 			transform.position = position;
 		}
 	}

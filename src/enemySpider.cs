@@ -84,9 +84,9 @@ public class enemySpider : UnityEngine.MonoBehaviour
 						velocity.y = y;
 						sprite.rigidbody2D.velocity = velocity;
 						sprite.rigidbody2D.angularVelocity = sprite.rigidbody2D.angularVelocity + 40f;
-						// The check is on this object's y, not the sprite's, so the spider is
-						// destroyed only if the root itself goes below -2.
-						if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+						// The check is on the sprite's y, since only the sprite falls: the spider is
+						// destroyed once it goes below -2.
+						if ((double)sprite.transform.position.y < -2.0)
 						{
 							UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
 						}

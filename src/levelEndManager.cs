@@ -27,7 +27,7 @@ public class levelEndManager : MonoBehaviour{
             i=Mathf.RoundToInt(UnityEngine.Random.Range(LT0, LT1));
             levelScore=i.ToString();
             LT0= (System.Int32)(1);
-            LT1= (System.Int32)(3);
+            LT1= (System.Int32)(4);
             i=Mathf.RoundToInt(UnityEngine.Random.Range(LT0, LT1));
             levelStars=i.ToString();
             // Taken before G.resetGlobals() so it reads G.deaths as it stood at level end.

@@ -603,7 +603,7 @@ public class player : MonoBehaviour {
                 break;
             }
             
-            myTrigger.RemoveAt(i);
+            myTrigger.RemoveAt(i--);
         }   
     }
     
@@ -630,7 +630,7 @@ public class player : MonoBehaviour {
             
             case "enemy":
                 if (timeAttack > 0) col.transform.SendMessage("Die");
-                else Die();
+                else if (!inmune) Die();
             break;
             
             case "death":
@@ -662,8 +662,12 @@ public class player : MonoBehaviour {
     virtual public void OnCollisionStay2D(Collision2D col) {
         switch(col.transform.tag) {
             case "platformDinamic":
+                BoxCollider2D myCollider2D = col.transform.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D;
+                // As on enter, a touch on the platform's side is no landing.
+                if (transform.position.y > col.transform.position.y + (myCollider2D.size.y /100/2)) {
                     myPlatform = col.transform;
                     inGround = true;
+                }
             break;
                 
             case "platformOneWay":

@@ -65,7 +65,7 @@ public class playerAnimator : UnityEngine.MonoBehaviour
 
 	public void PlayPaso()
 	{
-		if (ps.state != "death" && ps.inGround)
+		if (playerParent && ps.state != "death" && ps.inGround)
 		{
 			if (paso)
 				audio.PlayOneShot(snd_paso1);
@@ -96,7 +96,7 @@ public class playerAnimator : UnityEngine.MonoBehaviour
 				if (frame > 3) frame = 2;
 			}
 			else
-				if (ps.onCelebration)
+				if (playerParent && ps.onCelebration)
 				{
 					if (frame < 5) frame = 5;
 					if (frame > 6) frame = 5;
@@ -109,7 +109,7 @@ public class playerAnimator : UnityEngine.MonoBehaviour
 
 		// Each frame is 0.125 of the texture width, so frame 5 gives an offset of 0.625.
 		renderer.material.mainTextureOffset = new UnityEngine.Vector2(frame * 0.125f, 0f);
-		if (ps.timeAttack <= 0)
+		if (playerParent && ps.timeAttack <= 0)
 		{
 			// A negative x scale mirrors the sprite, and the 4-unit shift keeps it in place after
 			// mirroring. At zero velocity the last facing is kept.

@@ -6,9 +6,9 @@ public class prepareForGamePlay : MonoBehaviour
 {
 	public void  Start ()
 {
-	// FindObjectsOfType skips inactive objects, so inactive ones named colliders are not found
+	// FindObjectsOfTypeAll finds inactive objects too, so inactive ones named colliders are found
 	// here.
-	var objetos = (Transform[])Component.FindObjectsOfType(typeof(Transform));
+	var objetos = (Transform[])Resources.FindObjectsOfTypeAll(typeof(Transform));
 	for(var i=0;i<objetos.Length;i++)
 	{
 		if(objetos[i].camera)

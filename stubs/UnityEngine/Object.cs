@@ -38,10 +38,11 @@ namespace UnityEngine
 			if (go) go.transform.root.gameObject.keep = true;
 		}
 		/// <summary>The active scene objects' components of the type, as an array of that type.</summary>
-		public static Object[] FindObjectsOfType(Type type)
+		public static Object[] FindObjectsOfType(Type type) { return FindObjectsOfType(type, Engine.ActiveObjects()); }
+		internal static Object[] FindObjectsOfType(Type type, IEnumerable<GameObject> objects)
 		{
 			var found = new List<Object>();
-			foreach (GameObject go in Engine.ActiveObjects())
+			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
 			Object[] result = (Object[])Array.CreateInstance(type, found.Count);

@@ -75,6 +75,8 @@ namespace UnityEngine
 			if (type.IsAssignableFrom(typeof(AudioClip))) return new AudioClip { name = path };
 			return null;
 		}
+		/// <summary>The scene objects' components of the type, inactive ones too; the stand-in holds no assets.</summary>
+		public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type, Engine.objects); }
 	}
 
 	public class WaitForSeconds

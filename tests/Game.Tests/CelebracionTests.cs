@@ -155,6 +155,6 @@ public class CelebracionTests : Prueba
 		Assert.Equal("2", FBM._level);
 		Assert.Equal(0, G.deaths);
 		Assert.InRange(int.Parse((string)FBM._scoresArray[1]), 1, 1999);
-		Assert.InRange(int.Parse((string)FBM._starsArray[1]), 1, 2);
+		Assert.InRange(int.Parse((string)FBM._starsArray[1]), 1, 3);
 	}
 }

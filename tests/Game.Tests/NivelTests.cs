@@ -43,8 +43,10 @@ public class NivelTests : Prueba
 	[Fact]
 	public void CaminarMientrasSeMantienePulsado()
 	{
-		Juega("1", "Walk");
+		Juega("1", "Walk", n => Objeto(n, "colliders").SetActive(false));
 		Assert.Equal(new Vector3(1, 0.5f, 0).ToString(), heroe.transform.position.ToString());
+		Assert.NotNull(GameObject.Find("colliders"));
+		Assert.Equal(6, GameObject.Find("Camera_gameplay").transform.position.y);
 		Assert.Equal("¡Mantén pulsado para caminar!", GameObject.Find("objectScoreBoard2").transform.Find("accion").GetComponent<TextMesh>().text);
 		Engine.Press();
 		Engine.Run(3);
@@ -67,6 +69,10 @@ public class NivelTests : Prueba
 		Engine.Run(2);
 		Assert.True(heroe.rigidbody2D.velocity.y > 1);
 		Assert.True(heroe.rigidbody2D.velocity.x > 0.5f);
+		Assert.False(Heroe.inGround);
+		GameObject pared = Pieza(heroe.transform.parent.gameObject, "pared", "platformDinamic", 0, 0);
+		pared.transform.position = heroe.transform.position + new Vector3(1, 0, 0);
+		heroe.SendMessage("OnCollisionStay2D", new Collision2D(pared));
 		Assert.False(Heroe.inGround);
 	}
 
@@ -196,6 +202,7 @@ public class NivelTests : Prueba
 		Juega("1", "Walk", n => uno = Enemigo(n, 2));
 		Assert.True(heroe.transform.Find("burbuja").gameObject.activeSelf);
 		Toca(uno);
+		Choca(uno);
 		Assert.Equal("play", Heroe.state);
 	}
 
@@ -223,6 +230,12 @@ public class NivelTests : Prueba
 		Engine.Press();
 		Engine.Run(3);
 		Assert.True(heroe.transform.Find("pj").localScale.x < 0);
+
+		GameObject figura = Objeto(null, "figura", typeof(MeshRenderer), typeof(AudioSource), typeof(playerAnimator));
+		Script<playerAnimator>(figura).@object = true;
+		Engine.Enter(figura);
+		Engine.RunSeconds(0.5f);
+		Assert.InRange(figura.renderer.material.mainTextureOffset.x, 0.25f, 0.375f);
 	}
 
 	[Fact]
