@@ -36,12 +36,14 @@ public class boton_foto_updateLivesMessages : MonoBehaviour{
 				playerLives += vidasADarRecibir;
 				// Received lives are capped at 100. For example, 95 plus 10 gives 100.
 				if(playerLives > 100) playerLives = 100;
+				FBM._lives = playerLives.ToString();
 
 			}
 			// A request is answered only if the player keeps a non-negative count after paying.
 			if(tmessage.text.ToLower().Contains("dame") && playerLives - vidasADarRecibir >= 0) {
 				StartCoroutine(FBM.sendSMS(FBM._friendMessagesArray[countTId-1] as string, "*toma_vidas"));
 				playerLives -= vidasADarRecibir;
+				FBM._lives = playerLives.ToString();
 				yield return new WaitForSeconds(1);
 			}
 
@@ -54,9 +56,9 @@ public class boton_foto_updateLivesMessages : MonoBehaviour{
 		FBM._friendMessagesArray.RemoveAt(countTId-1);
 		FBM._idMessagesArray.RemoveAt(countTId-1);
 		yield return new WaitForSeconds(1);
-		// The local life total and the server value are updated together after the pauses.
-		FBM._lives = playerLives.ToString();
-		StartCoroutine(FBM.updatePlayerLives(playerLives.ToString()));
+		// The local life total changed at the tap, so a second tap meanwhile counts from it; the
+		// server gets the total as it stands after the pauses.
+		StartCoroutine(FBM.updatePlayerLives(FBM._lives));
 		G._messagesListed = false;	
 
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class boton_jugar_show : MonoBehaviour{
-	private Vector2 posIni;
+	private Vector3 posIni;
 	
 	private GameObject FacebookManager;
 	private FBManager FBM;

@@ -4,13 +4,13 @@ using UnityEngine;
 [Serializable]
 public class boton_show : MonoBehaviour
 {
-    private Vector2 posIni;
+    private Vector3 posIni;
 
     public virtual void Start()
     {
         // The starting position is captured once so that Update can restore it whenever the player
         // is not logged in.
-        posIni = (Vector2)transform.position;
+        posIni = transform.position;
     }
 
     public virtual void Update()

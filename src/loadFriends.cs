@@ -160,6 +160,7 @@ using UnityScript.Lang;
                     myPosition.transform.localPosition = friendPosition;
 
                     rutaImagen = "http://graph.facebook.com/" + FBM._friendId[ i ] + "/picture?type=square";
+                    avatarImage = null;
                     www = new WWW(rutaImagen);
                     // _isWaiting stays true only while a picture download is in progress.
                     FBM._isWaiting = true;
@@ -210,6 +211,7 @@ using UnityScript.Lang;
             myPosition.transform.localPosition = ownPosition;
 
             rutaImagen = "http://graph.facebook.com/" + FBM.FBid + "/picture?type=square";
+            avatarImage = null;
             www = new WWW(rutaImagen);
             FBM._isWaiting = true;
             yield return www;
@@ -405,9 +407,8 @@ using UnityScript.Lang;
         }
 
         print(">>>>>>>>>>>>>>>>>>>>> 3");
-        placeStars();
 
-        // Set last, after the cleanup and the footprints.
+        // Set last, after the cleanup; Start placed the footprints.
         G._playerMapLoaded = true;
     }
 

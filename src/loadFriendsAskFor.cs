@@ -92,7 +92,7 @@ public class loadFriendsAskFor : MonoBehaviour {
 					friendsTilesArray.Add(tileAux);
 					friendIDArray.Add(auxID);
 
-					i = i +1;
+					if(tileCont%2 == 0) i = i +1;
 					tileCont = tileCont + 1;	
 				}
 			}
