@@ -16,19 +16,13 @@ public class levelEndManager : MonoBehaviour{
     public virtual void Start(){
         FacebookManager= GameObject.Find("facebookManager");
         FBM= (FBManager)FacebookManager.GetComponent("FBManager");
-        System.Int32 LT0;
-        System.Int32 LT1;
         System.Int32 i;
         if(G._endLevel){
-            LT0= (System.Int32)(1);
-            LT1= (System.Int32)(2000);
             // The integer overload of Random.Range excludes its upper bound, so the score is 1 to
             // 1999.
-            i=Mathf.RoundToInt(UnityEngine.Random.Range(LT0, LT1));
+            i=UnityEngine.Random.Range(1, 2000);
             levelScore=i.ToString();
-            LT0= (System.Int32)(1);
-            LT1= (System.Int32)(4);
-            i=Mathf.RoundToInt(UnityEngine.Random.Range(LT0, LT1));
+            i=UnityEngine.Random.Range(1, 4);
             levelStars=i.ToString();
             // Taken before G.resetGlobals() so it reads G.deaths as it stood at level end.
             lives=System.Int32.Parse(FBM._lives)-G.deaths;
