@@ -10,7 +10,7 @@ public class boton_opciones : MonoBehaviour
 
     public virtual void Start()
     {
-        s_popup_opcionesInOut = (popup_opcionesInOut)(object)panel.GetComponent(typeof(popup_opcionesInOut));
+        s_popup_opcionesInOut = (popup_opcionesInOut)panel.GetComponent(typeof(popup_opcionesInOut));
     }
 
     public virtual void Update()

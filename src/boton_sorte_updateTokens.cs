@@ -14,7 +14,7 @@ public class boton_sorte_updateTokens : MonoBehaviour
     public virtual void Start()
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
     }
 
     public virtual void setInfo(int tokenID)

@@ -18,7 +18,7 @@ public class boton_tiendaMasMenos : MonoBehaviour
     {
         // The parent is expected to handle a "Cambia" message, which receives this button's step
         // value, for example +1 or -1.
-        transform.parent.SendMessage("Cambia", (object)valor);
+        transform.parent.SendMessage("Cambia", valor);
     }
 
     public virtual void Main()

@@ -19,8 +19,8 @@ public class boton_updateGiveLives : MonoBehaviour
     public virtual void Start()
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
-        loadConcreteFriendAskFor loadConcreteFriendAskFor = (object)((Component)transform.parent).GetComponent("loadConcreteFriendAskFor") as loadConcreteFriendAskFor;
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
+        loadConcreteFriendAskFor loadConcreteFriendAskFor = transform.parent.GetComponent("loadConcreteFriendAskFor") as loadConcreteFriendAskFor;
         id = loadConcreteFriendAskFor.getID();
     }
 
@@ -42,7 +42,7 @@ public class boton_updateGiveLives : MonoBehaviour
             // server update two seconds later.
             FBM._lives = ((num)).ToString();
             StartCoroutine_Auto(FBM.sendSMS(id, "*toma_vidas"));
-            yield return (object)new WaitForSeconds(2f);
+            yield return new WaitForSeconds(2f);
             StartCoroutine_Auto(FBM.updatePlayerLives(((num)).ToString()));
         }
     }

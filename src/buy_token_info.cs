@@ -26,19 +26,19 @@ public class buy_token_info : MonoBehaviour
     public virtual void setInfo(string rutaImagen)
     {
         GameObject gameObject = GameObject.Find("InappManager");
-        IAPM = (inappManager)(object)gameObject.GetComponent("inappManager");
-        sboton = (boton_comprar)(object)botonComprar.GetComponent("boton_comprar");
+        IAPM = (inappManager)gameObject.GetComponent("inappManager");
+        sboton = (boton_comprar)botonComprar.GetComponent("boton_comprar");
         print(">>>>>> 1");
-        Texture mainTexture = (Texture)(object)Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Tokens/", rutaImagen), typeof(Texture));
+        Texture mainTexture = (Texture)Resources.Load("Tokens/" + rutaImagen, typeof(Texture));
         print(">>>>>> 2");
-        MeshRenderer meshRenderer = (object)fotoTokenImage.GetComponent("MeshRenderer") as MeshRenderer;
-        MeshRenderer meshRenderer2 = (object)fotoTokenImage2.GetComponent("MeshRenderer") as MeshRenderer;
+        MeshRenderer meshRenderer = fotoTokenImage.GetComponent("MeshRenderer") as MeshRenderer;
+        MeshRenderer meshRenderer2 = fotoTokenImage2.GetComponent("MeshRenderer") as MeshRenderer;
         print(">>>>>> 3");
-        ((Renderer)meshRenderer).material.mainTexture = mainTexture;
-        ((Renderer)meshRenderer2).material.mainTexture = mainTexture;
+        meshRenderer.material.mainTexture = mainTexture;
+        meshRenderer2.material.mainTexture = mainTexture;
         print(">>>>>> 4");
         // The title is a translation key made from the image name with a leading "*".
-        titulo.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("*", rutaImagen);
+        titulo.text = "*" + rutaImagen;
         print(">>>>>> 5");
         // The price is filled in only when the purchase manager exists, but the product is always
         // set on the buy button.
@@ -46,10 +46,10 @@ public class buy_token_info : MonoBehaviour
         {
             // Product ids are formed from the fixed prefix plus the token image name, so image
             // names have to match the store product ids.
-            precio.text = IAPM.GetPrice(Boo.Lang.Runtime.RuntimeServices.op_Addition("com.minovik.conquistador.", rutaImagen));
+            precio.text = IAPM.GetPrice("com.minovik.conquistador." + rutaImagen);
         }
         print(">>>>>> 6");
-        sboton.SetProduct(Boo.Lang.Runtime.RuntimeServices.op_Addition("com.minovik.conquistador.", rutaImagen));
+        sboton.SetProduct("com.minovik.conquistador." + rutaImagen);
         print(">>>>>> 7");
     }
 

@@ -37,7 +37,7 @@ public class createPopup : MonoBehaviour
             tiempo = 1f;
             // The popup is placed zpos in front of the button, and the default of -10 puts it
             // nearer the camera.
-            UnityEngine.Object.Instantiate((UnityEngine.Object)popup, new Vector3(0f, 0f, ((Component)this).transform.position.z + zpos), Quaternion.identity);
+            UnityEngine.Object.Instantiate(popup, new Vector3(0f, 0f, transform.position.z + zpos), Quaternion.identity);
         }
     }
 

@@ -12,8 +12,8 @@ public class feedback : MonoBehaviour
 
     public virtual void Start()
     {
-        ((Component)this).gameObject.AddComponent(typeof(AudioSource));
-        snd = (AudioClip)(object)Resources.Load("SFX_click", typeof(AudioClip));
+        gameObject.AddComponent(typeof(AudioSource));
+        snd = (AudioClip)Resources.Load("SFX_click", typeof(AudioClip));
     }
 
     public virtual void Update()
@@ -42,7 +42,7 @@ public class feedback : MonoBehaviour
     {
         g = 0f;
         r = 0.2f;
-        ((Component)this).audio.PlayOneShot(snd);
+        audio.PlayOneShot(snd);
     }
 
     public virtual void OnMouseUp()

@@ -32,26 +32,26 @@ public class info_amigo : MonoBehaviour
     public virtual IEnumerator setInfo(string _posicion, string _nombre, string _puntos, string _imagen, bool _mostrarMarco, bool _mostrarBoton)
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
-        TextMesh tposicion = (object)posicion.GetComponent("TextMesh") as TextMesh;
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
+        TextMesh tposicion = posicion.GetComponent("TextMesh") as TextMesh;
         tposicion.text = _posicion;
-        TextMesh tnombre = (object)nombre.GetComponent("TextMesh") as TextMesh;
+        TextMesh tnombre = nombre.GetComponent("TextMesh") as TextMesh;
         tnombre.text = _nombre;
-        TextMesh tpuntos = (object)puntos.GetComponent("TextMesh") as TextMesh;
+        TextMesh tpuntos = puntos.GetComponent("TextMesh") as TextMesh;
         tpuntos.text = _puntos;
-        string url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://graph.facebook.com/", _imagen), "/picture?type=square");
+        string url = "http://graph.facebook.com/" + _imagen + "/picture?type=square";
         WWW www = new WWW(url);
         Texture avatarImage = null;
         // The shared waiting flag stays raised while the avatar downloads, and overlapping
         // downloads can clear it early.
         FBM._isWaiting = true;
-        yield return (object)www;
+        yield return www;
         FBM._isWaiting = false;
         // When the download fails or returns no texture the avatar is set to null, which clears
         // any previous image.
-        if ((string)www.error == (string)null)
+        if (www.error == null)
         {
-            if ((UnityEngine.Object)www.texture != (UnityEngine.Object)null)
+            if (www.texture != null)
             {
                 avatarImage = www.texture;
             }
@@ -60,13 +60,13 @@ public class info_amigo : MonoBehaviour
         {
             print("ERROR AL HACER EL WWW!!");
         }
-        MeshRenderer fotoMesh = (object)imagen.GetComponent("MeshRenderer") as MeshRenderer;
-        ((Renderer)fotoMesh).material.mainTexture = avatarImage;
+        MeshRenderer fotoMesh = imagen.GetComponent("MeshRenderer") as MeshRenderer;
+        fotoMesh.material.mainTexture = avatarImage;
         marco.renderer.enabled = _mostrarMarco;
         // The ask button gets the friend's id and name even when it is hidden.
         botonPedir.SetActive(_mostrarBoton);
-        boton_askForLivesConcreteFriend script = (object)botonPedir.GetComponent("boton_askForLivesConcreteFriend") as boton_askForLivesConcreteFriend;
-        print(Boo.Lang.Runtime.RuntimeServices.op_Addition("INFO AMIGO! El id de la imagen tiene: ", _imagen));
+        boton_askForLivesConcreteFriend script = botonPedir.GetComponent("boton_askForLivesConcreteFriend") as boton_askForLivesConcreteFriend;
+        print("INFO AMIGO! El id de la imagen tiene: " + _imagen);
         script.setInfo(_imagen, _nombre);
     }
 

@@ -27,17 +27,17 @@ public class info_amigo_pedirVidas : MonoBehaviour
     public virtual IEnumerator setInfo(string _imagen, string _nombre, string _id, string _friendID)
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
-        string url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://graph.facebook.com/", _imagen), "/picture?type=square");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
+        string url = "http://graph.facebook.com/" + _imagen + "/picture?type=square";
         WWW www = new WWW(url);
         Texture avatarImage = null;
         // The shared waiting flag is set only for the duration of the download.
         FBM._isWaiting = true;
-        yield return (object)www;
+        yield return www;
         FBM._isWaiting = false;
-        if ((string)www.error == (string)null)
+        if (www.error == null)
         {
-            if ((UnityEngine.Object)www.texture != (UnityEngine.Object)null)
+            if (www.texture != null)
             {
                 avatarImage = www.texture;
             }
@@ -46,12 +46,12 @@ public class info_amigo_pedirVidas : MonoBehaviour
         {
             print("ERROR AL HACER EL WWW!!");
         }
-        MeshRenderer fotoMesh = (object)imagen.GetComponent("MeshRenderer") as MeshRenderer;
-        ((Renderer)fotoMesh).material.mainTexture = avatarImage;
-        TextMesh tnombre = (object)nombre.GetComponent("TextMesh") as TextMesh;
+        MeshRenderer fotoMesh = imagen.GetComponent("MeshRenderer") as MeshRenderer;
+        fotoMesh.material.mainTexture = avatarImage;
+        TextMesh tnombre = nombre.GetComponent("TextMesh") as TextMesh;
         // The name goes through translation before it is shown.
         tnombre.text = T.Find(_nombre);
-        TextMesh tid = (object)id.GetComponent("TextMesh") as TextMesh;
+        TextMesh tid = id.GetComponent("TextMesh") as TextMesh;
         tid.text = _id;
         // The friend id is stored only after the download finishes, so getFriendID returns an
         // empty string until then.

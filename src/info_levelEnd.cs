@@ -17,19 +17,19 @@ public class info_levelEnd : MonoBehaviour
 
     public virtual void Start()
     {
-        TextMesh textMesh = (object)levelObject.GetComponent("TextMesh") as TextMesh;
+        TextMesh textMesh = levelObject.GetComponent("TextMesh") as TextMesh;
         // The header shows the translated day label followed by the selected level number.
-        textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(T.Find("*dia"), " "), G._selectedLevel);
+        textMesh.text = T.Find("*dia") + " " + G._selectedLevel;
     }
 
     public virtual void setInfo(string levelScore, int levelStars)
     {
-        if ((UnityEngine.Object)scoreObject != (UnityEngine.Object)null)
+        if (scoreObject != null)
         {
-            TextMesh textMesh = (object)scoreObject.GetComponent("TextMesh") as TextMesh;
+            TextMesh textMesh = scoreObject.GetComponent("TextMesh") as TextMesh;
             // The values come from the global score and stars, and the parameters passed in are
             // not used.
-            textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition((object)G.levelScore, string.Empty);
+            textMesh.text = G.levelScore.ToString();
         }
         int num = int.Parse(G._selectedLevel);
         // One to three marks are shown cumulatively, and the third appears only at exactly 3

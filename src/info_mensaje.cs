@@ -20,17 +20,17 @@ public class info_mensaje : MonoBehaviour
     public virtual IEnumerator setInfo(string _imagen, string _mensaje, string _id)
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
-        string url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://graph.facebook.com/", _imagen), "/picture?type=square");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
+        string url = "http://graph.facebook.com/" + _imagen + "/picture?type=square";
         WWW www = new WWW(url);
         Texture avatarImage = null;
         // The waiting flag is cleared once the download ends, whatever its result.
         FBM._isWaiting = true;
-        yield return (object)www;
+        yield return www;
         FBM._isWaiting = false;
-        if ((string)www.error == (string)null)
+        if (www.error == null)
         {
-            if ((UnityEngine.Object)www.texture != (UnityEngine.Object)null)
+            if (www.texture != null)
             {
                 avatarImage = www.texture;
             }
@@ -39,12 +39,12 @@ public class info_mensaje : MonoBehaviour
         {
             print("ERROR AL HACER EL WWW!!");
         }
-        MeshRenderer fotoMesh = (object)imagen.GetComponent("MeshRenderer") as MeshRenderer;
-        ((Renderer)fotoMesh).material.mainTexture = avatarImage;
-        TextMesh tmessage = (object)message.GetComponent("TextMesh") as TextMesh;
+        MeshRenderer fotoMesh = imagen.GetComponent("MeshRenderer") as MeshRenderer;
+        fotoMesh.material.mainTexture = avatarImage;
+        TextMesh tmessage = message.GetComponent("TextMesh") as TextMesh;
         // The message text and id are set only after the avatar download completes.
         tmessage.text = _mensaje;
-        TextMesh tid = (object)id.GetComponent("TextMesh") as TextMesh;
+        TextMesh tid = id.GetComponent("TextMesh") as TextMesh;
         tid.text = _id;
     }
 

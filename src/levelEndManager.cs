@@ -51,7 +51,7 @@ public class levelEndManager : MonoBehaviour{
             }
         }else if(state=="3"){
             if( !FBM._isWaiting ){
-                print(RuntimeServices.op_Addition("SCORES! Antes de la carga de nivel el selected level es: ", G._selectedLevel));
+                print("SCORES! Antes de la carga de nivel el selected level es: " + G._selectedLevel);
                 Application.LoadLevel("mapa");
             }
         }

@@ -19,7 +19,7 @@ public class loadScene : MonoBehaviour
     public virtual void Start()
     {
         GameObject gameObject = GameObject.Find("musicManager");
-        MM = (MusicManager)(object)gameObject.GetComponent("MusicManager");
+        MM = (MusicManager)gameObject.GetComponent("MusicManager");
     }
 
     public virtual void Update()

@@ -16,8 +16,8 @@ public class load_banner : MonoBehaviour
     {
         // The banner texture is applied once the download completes, whether or not it succeeded.
         WWW www = new WWW(url);
-        yield return (object)www;
-        ((Component)this).renderer.material.mainTexture = (Texture)www.texture;
+        yield return www;
+        renderer.material.mainTexture = www.texture;
     }
 
     public virtual void Main()

@@ -16,23 +16,23 @@ public class lopasasbienManager : MonoBehaviour{
         // show the popup and re-record the time when more than 86400 units have passed.
         tiempo=DameTiempo();
         // _fileName is the directory Main() sets from Application.persistentDataPath.
-        v= new FileInfo(RuntimeServices.op_Addition(_fileName, "/votado.txt"));
+        v= new FileInfo(_fileName + "/votado.txt");
         if( !v.Exists ){
-            v= new FileInfo(RuntimeServices.op_Addition(_fileName, "/tiempovoto.txt"));
+            v= new FileInfo(_fileName + "/tiempovoto.txt");
             if(v.Exists){
-                d= new StreamReader(RuntimeServices.op_Addition(_fileName, "/tiempovoto.txt"));
+                d= new StreamReader(_fileName + "/tiempovoto.txt");
                 tiempovoto=System.Int32.Parse(d.ReadToEnd());
                 d.Close();
                 if(tiempo - tiempovoto > (System.Int32)(86400)){
                     s= v.CreateText();
-                    s.Write(RuntimeServices.op_Addition(tiempo, string.Empty), true);
+                    s.Write(tiempo.ToString(), true);
                     s.Flush();
                     s.Close();
                     Instantiate(popup, new Vector3(0, 0, -50), Quaternion.identity);
                 }
             }else{
                 s= v.CreateText();
-                s.Write(RuntimeServices.op_Addition(tiempo, string.Empty), true);
+                s.Write(tiempo.ToString(), true);
                 s.Flush();
                 s.Close();
             }

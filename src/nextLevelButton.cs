@@ -16,7 +16,7 @@ public class nextLevelButton : MonoBehaviour
     public virtual void Start()
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
     }
 
     public virtual void OnMouseUp()
@@ -39,7 +39,7 @@ public class nextLevelButton : MonoBehaviour
             obj = popupSinConexion;
         }
         // Both popups are created at z -120 so they appear in front of the results screen.
-        UnityEngine.Object.Instantiate((UnityEngine.Object)obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
     }
 
     public virtual void Main()

@@ -35,11 +35,11 @@ public class playerAnimator : UnityEngine.MonoBehaviour
 	{
 		// The file is _fileName plus "/numpj.txt". If it is missing, the current G.pj_n[0] is
 		// written so that later loads find it.
-		FileInfo sourceFile = new FileInfo(RuntimeServices.op_Addition(_fileName, "/numpj.txt"));
+		FileInfo sourceFile = new FileInfo(_fileName + "/numpj.txt");
 		if (!sourceFile.Exists) GuardaPJ();
 		else
 		{
-			StreamReader reader = new StreamReader(RuntimeServices.op_Addition(_fileName, "/numpj.txt"));
+			StreamReader reader = new StreamReader(_fileName + "/numpj.txt");
 			G.pj_n[0] = UnityBuiltins.parseInt(reader.ReadToEnd());
 			reader.Close();
 		}
@@ -47,11 +47,11 @@ public class playerAnimator : UnityEngine.MonoBehaviour
 
 	public void GuardaPJ()
 	{
-		FileInfo t = new FileInfo(RuntimeServices.op_Addition(_fileName, "/numpj.txt"));
+		FileInfo t = new FileInfo(_fileName + "/numpj.txt");
 
 		StreamWriter writer = t.CreateText();
 		// Adding an empty string turns the number into text, so the file holds only its digits.
-		writer.Write(RuntimeServices.op_Addition((object)G.pj_n[0], string.Empty), true);
+		writer.Write(G.pj_n[0].ToString(), true);
 		writer.Flush();
 		writer.Close();
 	}

@@ -15,7 +15,7 @@ public class retryButton : MonoBehaviour
     public virtual void Start()
     {
         FacebookManager = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)FacebookManager.GetComponent("FBManager");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ public class retryButton : MonoBehaviour
         {
             obj = popupSinConexion;
         }
-        UnityEngine.Object.Instantiate((UnityEngine.Object)obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
     }
 
     public virtual void Main()

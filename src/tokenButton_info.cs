@@ -26,13 +26,13 @@ public class tokenButton_info : MonoBehaviour
     public virtual void Start()
     {
         GameObject gameObject = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)gameObject.GetComponent("FBManager");
+        FBM = (FBManager)gameObject.GetComponent("FBManager");
     }
 
     public virtual void setInfo(string tokenNumber, string rutaImagen, int tokenType)
     {
         GameObject gameObject = GameObject.Find("facebookManager");
-        FBM = (FBManager)(object)gameObject.GetComponent("FBManager");
+        FBM = (FBManager)gameObject.GetComponent("FBManager");
         // A count of zero is shown as "+", which invites a purchase.
         if (tokenNumber == "0")
         {
@@ -40,11 +40,11 @@ public class tokenButton_info : MonoBehaviour
         }
         _tokenN = tokenNumber;
         tokenTextObject.text = tokenNumber;
-        MeshRenderer meshRenderer = (object)fotoToken.GetComponent("MeshRenderer") as MeshRenderer;
+        MeshRenderer meshRenderer = fotoToken.GetComponent("MeshRenderer") as MeshRenderer;
         // The image path is relative to Resources/Tokens.
-        Texture mainTexture = (Texture)(object)Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Tokens/", rutaImagen), typeof(Texture));
+        Texture mainTexture = (Texture)Resources.Load("Tokens/" + rutaImagen, typeof(Texture));
         _rutaTokenImage = rutaImagen;
-        ((Renderer)meshRenderer).material.mainTexture = mainTexture;
+        meshRenderer.material.mainTexture = mainTexture;
         _tokenType = tokenType;
         tickObject.renderer.enabled = false;
     }
@@ -73,8 +73,8 @@ public class tokenButton_info : MonoBehaviour
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(FBM._tokensArray[_tokenType], "0"))
         {
             GameObject gameObject = null;
-            gameObject = (GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)popupComodin, new Vector3(0f, 0f, ((Component)this).transform.position.z - 50f), Quaternion.identity);
-            buy_token_info buy_token_info = (object)gameObject.GetComponent("buy_token_info") as buy_token_info;
+            gameObject = (GameObject)UnityEngine.Object.Instantiate(popupComodin, new Vector3(0f, 0f, transform.position.z - 50f), Quaternion.identity);
+            buy_token_info buy_token_info = gameObject.GetComponent("buy_token_info") as buy_token_info;
             buy_token_info.setInfo(_rutaTokenImage);
         }
         else
@@ -89,9 +89,9 @@ public class tokenButton_info : MonoBehaviour
             }
             // The shared in-use array is indexed by the token type, the same index used for the
             // counts.
-            G._tokenInUseArray[_tokenType] = (object)_tokenInUse;
+            G._tokenInUseArray[_tokenType] = _tokenInUse;
             tickObject.renderer.enabled = _tokenInUse;
-            ((Component)tokenTextObject).gameObject.SetActive(!_tokenInUse);
+            tokenTextObject.gameObject.SetActive(!_tokenInUse);
         }
     }
 

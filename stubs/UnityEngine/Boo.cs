@@ -7,10 +7,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-		/// <summary>A value joined to a string gives text.</summary>
-		public static string op_Addition(object lhs, string rhs) { return lhs + rhs; }
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
 		/// <summary>False for null, false, zero and the empty string; true otherwise.</summary>
 		public static bool ToBool(object value)
 		{
