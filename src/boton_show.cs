@@ -19,11 +19,9 @@ public class boton_show : MonoBehaviour
         // than disabled, and it returns to its starting position once they log out.
         if (G._playerLogged)
         {
-            int num = 10000000;
-            Vector3 vector = transform.position;
-            vector.y = (float)num;
-            Vector3 vector2 = vector;
-            transform.position = vector2;
+            Vector3 posicion = transform.position;
+            posicion.y = 10000000;
+            transform.position = posicion;
         }
         else
         {

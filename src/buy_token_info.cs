@@ -25,8 +25,8 @@ public class buy_token_info : MonoBehaviour
 
     public virtual void setInfo(string rutaImagen)
     {
-        GameObject gameObject = GameObject.Find("InappManager");
-        IAPM = (inappManager)gameObject.GetComponent("inappManager");
+        GameObject InappManager = GameObject.Find("InappManager");
+        IAPM = (inappManager)InappManager.GetComponent("inappManager");
         sboton = (boton_comprar)botonComprar.GetComponent("boton_comprar");
         print(">>>>>> 1");
         Texture mainTexture = (Texture)Resources.Load("Tokens/" + rutaImagen, typeof(Texture));

@@ -12,7 +12,7 @@ public class colliderActivator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ public class colliderDeath : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	public virtual void Main()

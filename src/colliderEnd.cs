@@ -22,7 +22,7 @@ public class colliderEnd : UnityEngine.MonoBehaviour
 		{
 			MM = (MusicManager)val.GetComponent("MusicManager");
 		}
-		((UnityEngine.Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	/// <summary>

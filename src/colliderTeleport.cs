@@ -11,7 +11,7 @@ public class colliderTeleport : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ public class dieChild : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).SendMessage("Die");
+		transform.parent.SendMessage("Die");
 	}
 
 	public virtual void Main()

@@ -33,10 +33,10 @@ public class enemyAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((UnityEngine.Component)framePause.transform).renderer.enabled = false;
-		((UnityEngine.Component)frame1.transform).renderer.enabled = false;
-		((UnityEngine.Component)frame2.transform).renderer.enabled = false;
-		((UnityEngine.Component)frameDie.transform).renderer.enabled = false;
+		framePause.transform.renderer.enabled = false;
+		frame1.transform.renderer.enabled = false;
+		frame2.transform.renderer.enabled = false;
+		frameDie.transform.renderer.enabled = false;
 		string text = state;
 		if (!(text == "pause"))
 		{
@@ -45,7 +45,7 @@ public class enemyAnimator : UnityEngine.MonoBehaviour
 				// offSetFrame gains fps frames per second. At fps 6 it passes 1 about every 0.167
 				// s and toggles between frame1 and frame2.
 				offSetFrame += fps * UnityEngine.Time.deltaTime;
-				if (!((double)offSetFrame < 1.0))
+				if (!(offSetFrame < 1f))
 				{
 					offSetFrame = 0f;
 					frame++;
@@ -56,21 +56,21 @@ public class enemyAnimator : UnityEngine.MonoBehaviour
 				}
 				if (frame == 0)
 				{
-					((UnityEngine.Component)frame1.transform).renderer.enabled = true;
+					frame1.transform.renderer.enabled = true;
 				}
 				else
 				{
-					((UnityEngine.Component)frame2.transform).renderer.enabled = true;
+					frame2.transform.renderer.enabled = true;
 				}
 			}
 			else if (text == "die")
 			{
-				((UnityEngine.Component)frameDie.transform).renderer.enabled = true;
+				frameDie.transform.renderer.enabled = true;
 			}
 		}
 		else
 		{
-			((UnityEngine.Component)framePause.transform).renderer.enabled = true;
+			framePause.transform.renderer.enabled = true;
 		}
 	}
 

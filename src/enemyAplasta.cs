@@ -59,7 +59,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Ready()
 	{
-		Apos = ((UnityEngine.Component)this).transform.position.y;
+		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
 		float num = Bpos - Apos;
 		ABvel = num / moveTimeAB;
@@ -92,7 +92,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 			if (text == "AB")
 			{
 				time += UnityEngine.Time.deltaTime;
-				if (!((double)time < (double)moveTimeAB))
+				if (!(time < moveTimeAB))
 				{
 					time = 0f;
 					UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
@@ -103,7 +103,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 					{
 						cam.SendMessage("Vibra", 1f);
 					}
-					((UnityEngine.Component)this).audio.PlayOneShot(snd_golpea);
+					audio.PlayOneShot(snd_golpea);
 				}
 			}
 			else if (text == "onB")
@@ -113,20 +113,20 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 				position.y = Bpos;
 				sprite.transform.position = position;
 				time += UnityEngine.Time.deltaTime;
-				if (!((double)time < (double)stopTimeB))
+				if (!(time < stopTimeB))
 				{
 					time = 0f;
 					UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 					velocity.y = BAvel;
 					sprite.rigidbody2D.velocity = velocity;
 					state = "BA";
-					((UnityEngine.Component)this).audio.PlayOneShot(snd_sube);
+					audio.PlayOneShot(snd_sube);
 				}
 			}
 			else if (text == "BA")
 			{
 				time += UnityEngine.Time.deltaTime;
-				if (!((double)time < (double)moveTimeBA))
+				if (!(time < moveTimeBA))
 				{
 					time = 0f;
 					UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
@@ -143,14 +143,14 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 			position.y = Apos;
 			sprite.transform.position = position;
 			time += UnityEngine.Time.deltaTime;
-			if (!((double)time < (double)stopTimeA))
+			if (!(time < stopTimeA))
 			{
 				time = 0f;
 				UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 				velocity.y = ABvel;
 				sprite.rigidbody2D.velocity = velocity;
 				state = "AB";
-				((UnityEngine.Component)this).audio.PlayOneShot(snd_baja);
+				audio.PlayOneShot(snd_baja);
 			}
 		}
 		// The cable scale follows the sprite's offset from its rest distance. The sign is flipped

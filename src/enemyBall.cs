@@ -31,14 +31,14 @@ public class enemyBall : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		float y = ((UnityEngine.Component)this).rigidbody2D.velocity.y - 0.125f;
-		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		float y = rigidbody2D.velocity.y - 0.125f;
+		UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 		currentVelocity.y = y;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
+		rigidbody2D.velocity = currentVelocity;
 		float num = velocity;
-		UnityEngine.Vector2 currentVelocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		UnityEngine.Vector2 currentVelocity2 = rigidbody2D.velocity;
 		currentVelocity2.x = num;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity2;
+		rigidbody2D.velocity = currentVelocity2;
 		// There is about a 25% chance per tick of a small camera shake while rolling.
 		if ((bool)cam && UnityEngine.Random.Range(0, 100) < 25)
 		{
@@ -49,8 +49,8 @@ public class enemyBall : UnityEngine.MonoBehaviour
 	public virtual void Activate()
 	{
 		state = "active";
-		((UnityEngine.Component)this).SendMessage("SetAnim", "anim");
-		((UnityEngine.Component)this).audio.Play((ulong)0);
+		SendMessage("SetAnim", "anim");
+		audio.Play((ulong)0);
 	}
 
 	public virtual void Main()

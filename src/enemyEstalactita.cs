@@ -42,7 +42,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Ready()
 	{
-		Apos = ((UnityEngine.Component)this).transform.position.y;
+		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
 		float num = Bpos - Apos;
 		ABvel = num / moveTimeAB;
@@ -57,7 +57,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 		time += UnityEngine.Time.deltaTime;
 		// After the fall time the rock stops. Its tag is cleared and its collider becomes a
 		// trigger, so it can no longer harm or block, and the break frame is shown.
-		if (!((double)time < (double)moveTimeAB))
+		if (!(time < moveTimeAB))
 		{
 			time = 0f;
 			UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
@@ -71,7 +71,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 				cam.SendMessage("Vibra", 0.5f);
 			}
 			sprite.SendMessage("SetAnim", "die");
-			((UnityEngine.Component)this).audio.PlayOneShot(snd_cae);
+			audio.PlayOneShot(snd_cae);
 		}
 	}
 
@@ -87,7 +87,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 			velocity.y = ABvel;
 			sprite.rigidbody2D.velocity = velocity;
 			time = 0f;
-			((UnityEngine.Component)this).audio.PlayOneShot(snd_golpea);
+			audio.PlayOneShot(snd_golpea);
 		}
 	}
 

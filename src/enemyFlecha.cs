@@ -28,24 +28,24 @@ public class enemyFlecha : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y = ((UnityEngine.Component)this).rigidbody2D.velocity.y + -0.125f;
-				UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+				float y = rigidbody2D.velocity.y + -0.125f;
+				UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 				currentVelocity.y = y;
-				((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
-				((UnityEngine.Component)this).rigidbody2D.angularVelocity = ((UnityEngine.Component)this).rigidbody2D.angularVelocity + 40f;
-				if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+				rigidbody2D.velocity = currentVelocity;
+				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
+				if (transform.position.y < -2f)
 				{
-					UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+					UnityEngine.Object.Destroy(gameObject);
 				}
 			}
 			return;
 		}
-		UnityEngine.Vector2 currentVelocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		UnityEngine.Vector2 currentVelocity2 = rigidbody2D.velocity;
 		currentVelocity2.x = velocity.x;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity2;
-		UnityEngine.Vector2 currentVelocity3 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		rigidbody2D.velocity = currentVelocity2;
+		UnityEngine.Vector2 currentVelocity3 = rigidbody2D.velocity;
 		currentVelocity3.y = velocity.y;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity3;
+		rigidbody2D.velocity = currentVelocity3;
 	}
 
 	public virtual void Activate()
@@ -60,11 +60,11 @@ public class enemyFlecha : UnityEngine.MonoBehaviour
 	public virtual void Die()
 	{
 		state = "death";
-		((UnityEngine.Component)this).rigidbody2D.isKinematic = true;
-		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		rigidbody2D.isKinematic = true;
+		UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 		currentVelocity.y = 3f;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
-		((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "Untagged";
+		rigidbody2D.velocity = currentVelocity;
+		transform.tag = "Untagged";
 	}
 
 	public virtual void Main()

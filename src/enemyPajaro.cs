@@ -32,23 +32,23 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y2 = ((UnityEngine.Component)this).rigidbody2D.velocity.y + -0.125f;
-				UnityEngine.Vector2 velocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+				float y2 = rigidbody2D.velocity.y + -0.125f;
+				UnityEngine.Vector2 velocity2 = rigidbody2D.velocity;
 				velocity2.y = y2;
-				((UnityEngine.Component)this).rigidbody2D.velocity = velocity2;
-				((UnityEngine.Component)this).rigidbody2D.angularVelocity = ((UnityEngine.Component)this).rigidbody2D.angularVelocity + 40f;
-				if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+				rigidbody2D.velocity = velocity2;
+				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
+				if (transform.position.y < -2f)
 				{
-					UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+					UnityEngine.Object.Destroy(gameObject);
 				}
 			}
 		}
 		else
 		{
 			float y = velocity.x;
-			UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+			UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 			currentVelocity.x = y;
-			((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
+			rigidbody2D.velocity = currentVelocity;
 		}
 	}
 
@@ -61,10 +61,10 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 		if (state != "active")
 		{
 			state = "active";
-			((UnityEngine.Component)this).SendMessage("SetAnim", "anim");
+			SendMessage("SetAnim", "anim");
 			if ((bool)snd_aparece)
 			{
-				((UnityEngine.Component)this).audio.PlayOneShot(snd_aparece);
+				audio.PlayOneShot(snd_aparece);
 			}
 		}
 	}
@@ -77,15 +77,15 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 	{
 		if ((bool)snd_muere)
 		{
-			((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+			audio.PlayOneShot(snd_muere);
 		}
 		state = "death";
-		((UnityEngine.Component)this).rigidbody2D.isKinematic = true;
-		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		rigidbody2D.isKinematic = true;
+		UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 		currentVelocity.y = 3f;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
-		((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "Untagged";
-		((UnityEngine.Component)this).SendMessage("SetAnim", "die");
+		rigidbody2D.velocity = currentVelocity;
+		transform.tag = "Untagged";
+		SendMessage("SetAnim", "die");
 	}
 
 	public virtual void Main()

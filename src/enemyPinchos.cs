@@ -36,14 +36,14 @@ public class enemyPinchos : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Ready()
 	{
-		height = (((UnityEngine.Component)this).GetComponent("BoxCollider2D") as UnityEngine.BoxCollider2D).size.y / 100f;
-		iniY = ((UnityEngine.Component)this).transform.position.y;
+		height = (GetComponent("BoxCollider2D") as UnityEngine.BoxCollider2D).size.y / 100f;
+		iniY = transform.position.y;
 		if (!visible)
 		{
 			float y = iniY - height;
-			UnityEngine.Vector3 position = ((UnityEngine.Component)this).transform.position;
+			UnityEngine.Vector3 position = transform.position;
 			position.y = y;
-			((UnityEngine.Component)this).transform.position = position;
+			transform.position = position;
 		}
 		if (move)
 		{
@@ -62,35 +62,35 @@ public class enemyPinchos : UnityEngine.MonoBehaviour
 		{
 			// Each frame closes a quarter of the gap to the target, which eases the spikes toward
 			// it.
-			float y = ((UnityEngine.Component)this).transform.position.y + (iniY - ((UnityEngine.Component)this).transform.position.y) / 4f;
-			UnityEngine.Vector3 position = ((UnityEngine.Component)this).transform.position;
+			float y = transform.position.y + (iniY - transform.position.y) / 4f;
+			UnityEngine.Vector3 position = transform.position;
 			position.y = y;
-			((UnityEngine.Component)this).transform.position = position;
+			transform.position = position;
 			// After the time runs out, the spikes hide and the tag is cleared so they stop
 			// hurting.
-			if (!((double)time < (double)visibleTime))
+			if (!(time < visibleTime))
 			{
 				time = 0f;
 				visible = false;
-				((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "Untagged";
-				((UnityEngine.Component)this).audio.PlayOneShot(snd_baja);
+				transform.tag = "Untagged";
+				audio.PlayOneShot(snd_baja);
 			}
 		}
 		else
 		{
-			float y3 = ((UnityEngine.Component)this).transform.position.y + (iniY - height - ((UnityEngine.Component)this).transform.position.y) / 4f;
-			UnityEngine.Vector3 position2 = ((UnityEngine.Component)this).transform.position;
+			float y3 = transform.position.y + (iniY - height - transform.position.y) / 4f;
+			UnityEngine.Vector3 position2 = transform.position;
 			position2.y = y3;
-			((UnityEngine.Component)this).transform.position = position2;
-			if (!((double)time < (double)invisibleTime))
+			transform.position = position2;
+			if (!(time < invisibleTime))
 			{
 				time = 0f;
 				visible = true;
-				((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "enemy";
-				((UnityEngine.Component)this).audio.PlayOneShot(snd_sube);
+				transform.tag = "enemy";
+				audio.PlayOneShot(snd_sube);
 			}
 		}
-		((UnityEngine.Behaviour)((UnityEngine.Component)((UnityEngine.Component)this).transform).collider2D).enabled = visible;
+		transform.collider2D.enabled = visible;
 	}
 
 	public virtual void Main()

@@ -30,32 +30,32 @@ public class enemyRata : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y = ((UnityEngine.Component)this).rigidbody2D.velocity.y + -0.125f;
-				UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+				float y = rigidbody2D.velocity.y + -0.125f;
+				UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 				currentVelocity.y = y;
-				((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
-				((UnityEngine.Component)this).rigidbody2D.angularVelocity = ((UnityEngine.Component)this).rigidbody2D.angularVelocity + 40f;
-				if ((double)((UnityEngine.Component)this).transform.position.y < -2.0)
+				rigidbody2D.velocity = currentVelocity;
+				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
+				if (transform.position.y < -2f)
 				{
-					UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+					UnityEngine.Object.Destroy(gameObject);
 				}
 			}
 			return;
 		}
-		float y4 = ((UnityEngine.Component)this).rigidbody2D.velocity.y + -0.125f;
-		UnityEngine.Vector2 currentVelocity2 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		float y4 = rigidbody2D.velocity.y + -0.125f;
+		UnityEngine.Vector2 currentVelocity2 = rigidbody2D.velocity;
 		currentVelocity2.y = y4;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity2;
+		rigidbody2D.velocity = currentVelocity2;
 		float y7 = velocity.x;
-		UnityEngine.Vector2 currentVelocity3 = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		UnityEngine.Vector2 currentVelocity3 = rigidbody2D.velocity;
 		currentVelocity3.x = y7;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity3;
+		rigidbody2D.velocity = currentVelocity3;
 	}
 
 	public virtual void Activate()
 	{
 		state = "active";
-		((UnityEngine.Component)this).SendMessage("SetAnim", "anim");
+		SendMessage("SetAnim", "anim");
 	}
 
 	/// <summary>
@@ -64,14 +64,14 @@ public class enemyRata : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+		audio.PlayOneShot(snd_muere);
 		state = "death";
-		((UnityEngine.Component)this).rigidbody2D.isKinematic = true;
-		UnityEngine.Vector2 currentVelocity = ((UnityEngine.Component)this).rigidbody2D.velocity;
+		rigidbody2D.isKinematic = true;
+		UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 		currentVelocity.y = 3f;
-		((UnityEngine.Component)this).rigidbody2D.velocity = currentVelocity;
-		((UnityEngine.Component)((UnityEngine.Component)this).transform).tag = "Untagged";
-		((UnityEngine.Component)this).SendMessage("SetAnim", "die");
+		rigidbody2D.velocity = currentVelocity;
+		transform.tag = "Untagged";
+		SendMessage("SetAnim", "die");
 	}
 
 	public virtual void Main()

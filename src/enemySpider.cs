@@ -53,7 +53,7 @@ public class enemySpider : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Ready()
 	{
-		Apos = ((UnityEngine.Component)this).transform.position.y;
+		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
 		float num = Bpos - Apos;
 		ABvel = num / moveTimeAB;
@@ -86,16 +86,16 @@ public class enemySpider : UnityEngine.MonoBehaviour
 						sprite.rigidbody2D.angularVelocity = sprite.rigidbody2D.angularVelocity + 40f;
 						// The check is on the sprite's y, since only the sprite falls: the spider is
 						// destroyed once it goes below -2.
-						if ((double)sprite.transform.position.y < -2.0)
+						if (sprite.transform.position.y < -2f)
 						{
-							UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+							UnityEngine.Object.Destroy(gameObject);
 						}
 					}
 				}
 				else
 				{
 					time += UnityEngine.Time.deltaTime;
-					if (!((double)time < (double)moveTimeBA))
+					if (!(time < moveTimeBA))
 					{
 						time = 0f;
 						UnityEngine.Vector2 velocity2 = sprite.rigidbody2D.velocity;
@@ -108,7 +108,7 @@ public class enemySpider : UnityEngine.MonoBehaviour
 			else
 			{
 				time += UnityEngine.Time.deltaTime;
-				if (!((double)time < (double)stopTime))
+				if (!(time < stopTime))
 				{
 					time = 0f;
 					float num = BAvel;
@@ -116,14 +116,14 @@ public class enemySpider : UnityEngine.MonoBehaviour
 					velocity3.y = num;
 					sprite.rigidbody2D.velocity = velocity3;
 					state = "BA";
-					((UnityEngine.Component)this).audio.PlayOneShot(snd_sube);
+					audio.PlayOneShot(snd_sube);
 				}
 			}
 		}
 		else
 		{
 			time += UnityEngine.Time.deltaTime;
-			if (!((double)time < (double)moveTimeAB))
+			if (!(time < moveTimeAB))
 			{
 				time = 0f;
 				UnityEngine.Vector2 velocity4 = sprite.rigidbody2D.velocity;
@@ -145,7 +145,7 @@ public class enemySpider : UnityEngine.MonoBehaviour
 		if (state == "pause")
 		{
 			state = "AB";
-			((UnityEngine.Component)this).audio.PlayOneShot(snd_baja);
+			audio.PlayOneShot(snd_baja);
 			UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 			velocity.y = ABvel;
 			sprite.rigidbody2D.velocity = velocity;
@@ -160,13 +160,13 @@ public class enemySpider : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+		audio.PlayOneShot(snd_muere);
 		state = "death";
-		((UnityEngine.Component)cable.transform).renderer.enabled = false;
+		cable.transform.renderer.enabled = false;
 		UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 		velocity.y = 3f;
 		sprite.rigidbody2D.velocity = velocity;
-		((UnityEngine.Component)sprite.transform).tag = "Untagged";
+		sprite.transform.tag = "Untagged";
 		sprite.SendMessage("SetAnim", "die");
 	}
 

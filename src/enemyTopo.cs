@@ -40,7 +40,7 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 position = sprite.transform.position;
 		position.y = y;
 		sprite.transform.position = position;
-		((UnityEngine.Behaviour)((UnityEngine.Component)sprite.transform).collider2D).enabled = false;
+		sprite.transform.collider2D.enabled = false;
 	}
 
 	/// <summary>
@@ -78,12 +78,12 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 			position2.y = y6;
 			sprite.transform.position = position2;
 			time += UnityEngine.Time.deltaTime;
-			if (!((double)time < (double)stopTime))
+			if (!(time < stopTime))
 			{
 				time = 0f;
 				state = "down";
-				((UnityEngine.Component)this).audio.PlayOneShot(snd_baja);
-				((UnityEngine.Behaviour)((UnityEngine.Component)sprite.transform).collider2D).enabled = false;
+				audio.PlayOneShot(snd_baja);
+				sprite.transform.collider2D.enabled = false;
 			}
 		}
 	}
@@ -93,9 +93,9 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 		if (state == "pause")
 		{
 			state = "up";
-			((UnityEngine.Behaviour)((UnityEngine.Component)sprite.transform).collider2D).enabled = true;
+			sprite.transform.collider2D.enabled = true;
 			sprite.SendMessage("SetAnim", "anim");
-			((UnityEngine.Component)this).audio.PlayOneShot(snd_sube);
+			audio.PlayOneShot(snd_sube);
 		}
 	}
 
@@ -104,12 +104,12 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		((UnityEngine.Component)this).audio.PlayOneShot(snd_muere);
+		audio.PlayOneShot(snd_muere);
 		state = "death";
 		UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 		velocity.y = 3f;
 		sprite.rigidbody2D.velocity = velocity;
-		((UnityEngine.Component)sprite.transform).tag = "Untagged";
+		sprite.transform.tag = "Untagged";
 		sprite.SendMessage("SetAnim", "die");
 	}
 

@@ -20,17 +20,11 @@ public class feedback : MonoBehaviour
     {
         // The scale follows a cosine wave whose amplitude r shrinks by 0.01 every frame, so the
         // first press pulses between 0.8 and 1.2 and settles after about 20 frames.
-        float num = 1f + Mathf.Cos(g) * r;
-        Vector3 vector = transform.localScale;
-        vector.x = num;
-        Vector3 vector2 = vector;
-        transform.localScale = vector2;
+        Vector3 escala = transform.localScale;
+        escala.x = 1f + Mathf.Cos(g) * r;
         // Y is copied from x to keep the scaling uniform.
-        float x = transform.localScale.x;
-        Vector3 vector3 = transform.localScale;
-        vector3.y = x;
-        Vector3 vector4 = vector3;
-        transform.localScale = vector4;
+        escala.y = escala.x;
+        transform.localScale = escala;
         g += 30f * Time.deltaTime;
         if (!(r <= 0f))
         {

@@ -60,21 +60,11 @@ public class info_amigo_pedirVidas : MonoBehaviour
 
     public virtual void Update()
     {
-        int num = 1;
-        Vector3 vector = transform.localScale;
-        vector.x = (float)num;
-        Vector3 vector2 = vector;
-        transform.localScale = vector2;
-        int num2 = 1;
-        Vector3 vector3 = transform.localScale;
-        vector3.y = (float)num2;
-        Vector3 vector4 = vector3;
-        transform.localScale = vector4;
-        int num3 = 1;
-        Vector3 vector5 = transform.localScale;
-        vector5.z = (float)num3;
-        Vector3 vector6 = vector5;
-        transform.localScale = vector6;
+        Vector3 escala = transform.localScale;
+        escala.x = 1f;
+        escala.y = 1f;
+        escala.z = 1f;
+        transform.localScale = escala;
     }
 
     public virtual string getFriendID()

@@ -18,8 +18,8 @@ public class loadScene : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject gameObject = GameObject.Find("musicManager");
-        MM = (MusicManager)gameObject.GetComponent("MusicManager");
+        GameObject musicManager = GameObject.Find("musicManager");
+        MM = (MusicManager)musicManager.GetComponent("MusicManager");
     }
 
     public virtual void Update()

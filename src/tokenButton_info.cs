@@ -25,14 +25,14 @@ public class tokenButton_info : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject gameObject = GameObject.Find("facebookManager");
-        FBM = (FBManager)gameObject.GetComponent("FBManager");
+        GameObject FacebookManager = GameObject.Find("facebookManager");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
     }
 
     public virtual void setInfo(string tokenNumber, string rutaImagen, int tokenType)
     {
-        GameObject gameObject = GameObject.Find("facebookManager");
-        FBM = (FBManager)gameObject.GetComponent("FBManager");
+        GameObject FacebookManager = GameObject.Find("facebookManager");
+        FBM = (FBManager)FacebookManager.GetComponent("FBManager");
         // A count of zero is shown as "+", which invites a purchase.
         if (tokenNumber == "0")
         {
@@ -51,7 +51,6 @@ public class tokenButton_info : MonoBehaviour
 
     public virtual void Update()
     {
-        TextMesh textMesh = tokenTextObject;
         // The label is refreshed every frame from the shared token counts, so it follows purchases
         // and use without a separate notification.
         object obj = FBM._tokensArray[_tokenType];
@@ -59,7 +58,7 @@ public class tokenButton_info : MonoBehaviour
         {
             obj = RuntimeServices.Coerce(obj, typeof(string));
         }
-        textMesh.text = (string)obj;
+        tokenTextObject.text = (string)obj;
         if (tokenTextObject.text == "0")
         {
             tokenTextObject.text = "+";
@@ -72,9 +71,8 @@ public class tokenButton_info : MonoBehaviour
         // other count it toggles whether the token is used.
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(FBM._tokensArray[_tokenType], "0"))
         {
-            GameObject gameObject = null;
-            gameObject = (GameObject)UnityEngine.Object.Instantiate(popupComodin, new Vector3(0f, 0f, transform.position.z - 50f), Quaternion.identity);
-            buy_token_info buy_token_info = gameObject.GetComponent("buy_token_info") as buy_token_info;
+            GameObject popup = (GameObject)UnityEngine.Object.Instantiate(popupComodin, new Vector3(0f, 0f, transform.position.z - 50f), Quaternion.identity);
+            buy_token_info buy_token_info = popup.GetComponent("buy_token_info") as buy_token_info;
             buy_token_info.setInfo(_rutaTokenImage);
         }
         else
