@@ -26,25 +26,21 @@ public class colliderTeleport : UnityEngine.MonoBehaviour
 			{
 				// x and y are written in two steps because Transform.position returns a copy that
 				// has to be assigned back.
-				float x = target.transform.position.x;
 				UnityEngine.Vector3 position = go.position;
-				position.x = x;
+				position.x = target.transform.position.x;
 				go.position = position;
-				float y = target.transform.position.y;
 				UnityEngine.Vector3 position2 = go.position;
-				position2.y = y;
+				position2.y = target.transform.position.y;
 				go.position = position2;
 			}
 		}
 		else
 		{
-			float x2 = target.transform.position.x;
 			UnityEngine.Vector3 position3 = go.position;
-			position3.x = x2;
+			position3.x = target.transform.position.x;
 			go.position = position3;
-			float y2 = target.transform.position.y;
 			UnityEngine.Vector3 position4 = go.position;
-			position4.y = y2;
+			position4.y = target.transform.position.y;
 			go.position = position4;
 		}
 	}

@@ -21,53 +21,45 @@ public class dragmap : MonoBehaviour
 		if (cam.aspect >= 1.6f || cam.aspect >= 1.5f) { //largo
 			// x is kept between -2185 and -215 on every screen.
 			if (transform.position.x > -215) {
-				int x = -215;
 				Vector3 pos = transform.position;
-				pos.x = x;
+				pos.x = -215;
 				transform.position = pos;
 			}
 			if (transform.position.x < -2185) {
-				int x2 = -2185;
 				Vector3 pos2 = transform.position;
-				pos2.x = x2;
+				pos2.x = -2185;
 				transform.position = pos2;
 			}
 			if (transform.position.y > 200) {
-				int y = 200;
 				Vector3 pos3 = transform.position;
-				pos3.y = y;
+				pos3.y = 200;
 				transform.position = pos3;
 			}
 			if (transform.position.y < 120) {
-				int y2 = 120;
 				Vector3 pos4 = transform.position;
-				pos4.y = y2;
+				pos4.y = 120;
 				transform.position = pos4;
 			}
 			
 		} else { //corto
 			if (transform.position.x > -215) {
-				int x = -215;
 				Vector3 pos = transform.position;
-				pos.x = x;
+				pos.x = -215;
 				transform.position = pos;
 			}
 			if (transform.position.x < -2185) {
-				int x2 = -2185;
 				Vector3 pos2 = transform.position;
-				pos2.x = x2;
+				pos2.x = -2185;
 				transform.position = pos2;
 			}
 			if (transform.position.y > 177) {
-				int y = 177;
 				Vector3 pos3 = transform.position;
-				pos3.y = y;
+				pos3.y = 177;
 				transform.position = pos3;
 			}
 			if (transform.position.y < 143) {
-				int y2 = 143;
 				Vector3 pos4 = transform.position;
-				pos4.y = y2;
+				pos4.y = 143;
 				transform.position = pos4;
 			}
 		}

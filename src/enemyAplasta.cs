@@ -61,19 +61,13 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 	{
 		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
-		float num = Bpos - Apos;
-		ABvel = num / moveTimeAB;
-		float num2 = Apos - Bpos;
-		BAvel = num2 / moveTimeBA;
+		ABvel = (Bpos - Apos) / moveTimeAB;
+		BAvel = (Apos - Bpos) / moveTimeBA;
 		if ((bool)cable)
 		{
 			// Stores the rest offset between sprite and cable so the cable scale can later stretch
 			// by how far the sprite has moved.
-			float y = sprite.transform.localPosition.y;
-			UnityEngine.Vector3 localPosition = cable.transform.localPosition;
-			float y2 = localPosition.y;
-			localPosition = default(UnityEngine.Vector3);
-			distToSprite = y - y2;
+			distToSprite = sprite.transform.localPosition.y - cable.transform.localPosition.y;
 		}
 		// Ready starts the cycle right away. Later Activate calls do nothing, because the state is
 		// no longer "pause".
@@ -157,11 +151,8 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 		// so that a drop grows the cable.
 		if ((bool)cable)
 		{
-			float y3 = sprite.transform.localPosition.y;
-			float y4 = cable.transform.localPosition.y;
-			float num2 = y3 - y4 - distToSprite;
 			UnityEngine.Vector3 localScale = cable.transform.localScale;
-			localScale.y = 0f - num2;
+			localScale.y = -(sprite.transform.localPosition.y - cable.transform.localPosition.y - distToSprite);
 			cable.transform.localScale = localScale;
 		}
 	}

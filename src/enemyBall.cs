@@ -31,13 +31,11 @@ public class enemyBall : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		float y = rigidbody2D.velocity.y - 0.125f;
 		UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
-		currentVelocity.y = y;
+		currentVelocity.y = rigidbody2D.velocity.y - 0.125f;
 		rigidbody2D.velocity = currentVelocity;
-		float num = velocity;
 		UnityEngine.Vector2 currentVelocity2 = rigidbody2D.velocity;
-		currentVelocity2.x = num;
+		currentVelocity2.x = velocity;
 		rigidbody2D.velocity = currentVelocity2;
 		// There is about a 25% chance per tick of a small camera shake while rolling.
 		if ((bool)cam && UnityEngine.Random.Range(0, 100) < 25)

@@ -44,8 +44,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 	{
 		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
-		float num = Bpos - Apos;
-		ABvel = num / moveTimeAB;
+		ABvel = (Bpos - Apos) / moveTimeAB;
 	}
 
 	public virtual void FixedUpdate()

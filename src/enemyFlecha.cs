@@ -28,9 +28,8 @@ public class enemyFlecha : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y = rigidbody2D.velocity.y + -0.125f;
 				UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
-				currentVelocity.y = y;
+				currentVelocity.y = rigidbody2D.velocity.y - 0.125f;
 				rigidbody2D.velocity = currentVelocity;
 				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
 				if (transform.position.y < -2f)

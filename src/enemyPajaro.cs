@@ -32,9 +32,8 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y2 = rigidbody2D.velocity.y + -0.125f;
 				UnityEngine.Vector2 velocity2 = rigidbody2D.velocity;
-				velocity2.y = y2;
+				velocity2.y = rigidbody2D.velocity.y - 0.125f;
 				rigidbody2D.velocity = velocity2;
 				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
 				if (transform.position.y < -2f)
@@ -45,9 +44,8 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			float y = velocity.x;
 			UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
-			currentVelocity.x = y;
+			currentVelocity.x = velocity.x;
 			rigidbody2D.velocity = currentVelocity;
 		}
 	}

@@ -40,9 +40,8 @@ public class enemyPinchos : UnityEngine.MonoBehaviour
 		iniY = transform.position.y;
 		if (!visible)
 		{
-			float y = iniY - height;
 			UnityEngine.Vector3 position = transform.position;
-			position.y = y;
+			position.y = iniY - height;
 			transform.position = position;
 		}
 		if (move)
@@ -62,9 +61,8 @@ public class enemyPinchos : UnityEngine.MonoBehaviour
 		{
 			// Each frame closes a quarter of the gap to the target, which eases the spikes toward
 			// it.
-			float y = transform.position.y + (iniY - transform.position.y) / 4f;
 			UnityEngine.Vector3 position = transform.position;
-			position.y = y;
+			position.y = transform.position.y + (iniY - transform.position.y) / 4f;
 			transform.position = position;
 			// After the time runs out, the spikes hide and the tag is cleared so they stop
 			// hurting.
@@ -78,9 +76,8 @@ public class enemyPinchos : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			float y3 = transform.position.y + (iniY - height - transform.position.y) / 4f;
 			UnityEngine.Vector3 position2 = transform.position;
-			position2.y = y3;
+			position2.y = transform.position.y + (iniY - height - transform.position.y) / 4f;
 			transform.position = position2;
 			if (!(time < invisibleTime))
 			{

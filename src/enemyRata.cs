@@ -30,9 +30,8 @@ public class enemyRata : UnityEngine.MonoBehaviour
 		{
 			if (text == "death")
 			{
-				float y = rigidbody2D.velocity.y + -0.125f;
 				UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
-				currentVelocity.y = y;
+				currentVelocity.y = rigidbody2D.velocity.y - 0.125f;
 				rigidbody2D.velocity = currentVelocity;
 				rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40f;
 				if (transform.position.y < -2f)
@@ -42,13 +41,11 @@ public class enemyRata : UnityEngine.MonoBehaviour
 			}
 			return;
 		}
-		float y4 = rigidbody2D.velocity.y + -0.125f;
 		UnityEngine.Vector2 currentVelocity2 = rigidbody2D.velocity;
-		currentVelocity2.y = y4;
+		currentVelocity2.y = rigidbody2D.velocity.y - 0.125f;
 		rigidbody2D.velocity = currentVelocity2;
-		float y7 = velocity.x;
 		UnityEngine.Vector2 currentVelocity3 = rigidbody2D.velocity;
-		currentVelocity3.x = y7;
+		currentVelocity3.x = velocity.x;
 		rigidbody2D.velocity = currentVelocity3;
 	}
 

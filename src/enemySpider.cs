@@ -55,13 +55,9 @@ public class enemySpider : UnityEngine.MonoBehaviour
 	{
 		Apos = transform.position.y;
 		Bpos = target.transform.position.y;
-		float num = Bpos - Apos;
-		ABvel = num / moveTimeAB;
-		float num2 = Apos - Bpos;
-		BAvel = num2 / moveTimeBA;
-		float y = sprite.transform.localPosition.y;
-		float y2 = cable.transform.localPosition.y;
-		distToSprite = y - y2;
+		ABvel = (Bpos - Apos) / moveTimeAB;
+		BAvel = (Apos - Bpos) / moveTimeBA;
+		distToSprite = sprite.transform.localPosition.y - cable.transform.localPosition.y;
 	}
 
 	/// <summary>
@@ -79,9 +75,8 @@ public class enemySpider : UnityEngine.MonoBehaviour
 				{
 					if (text == "death")
 					{
-						float y = sprite.rigidbody2D.velocity.y + -0.125f;
 						UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
-						velocity.y = y;
+						velocity.y = sprite.rigidbody2D.velocity.y - 0.125f;
 						sprite.rigidbody2D.velocity = velocity;
 						sprite.rigidbody2D.angularVelocity = sprite.rigidbody2D.angularVelocity + 40f;
 						// The check is on the sprite's y, since only the sprite falls: the spider is
@@ -111,9 +106,8 @@ public class enemySpider : UnityEngine.MonoBehaviour
 				if (!(time < stopTime))
 				{
 					time = 0f;
-					float num = BAvel;
 					UnityEngine.Vector2 velocity3 = sprite.rigidbody2D.velocity;
-					velocity3.y = num;
+					velocity3.y = BAvel;
 					sprite.rigidbody2D.velocity = velocity3;
 					state = "BA";
 					audio.PlayOneShot(snd_sube);
@@ -132,11 +126,8 @@ public class enemySpider : UnityEngine.MonoBehaviour
 				state = "onB";
 			}
 		}
-		float y7 = sprite.transform.localPosition.y;
-		float y8 = cable.transform.localPosition.y;
-		float num2 = y7 - y8 - distToSprite;
 		UnityEngine.Vector3 localScale = cable.transform.localScale;
-		localScale.y = 0f - num2;
+		localScale.y = -(sprite.transform.localPosition.y - cable.transform.localPosition.y - distToSprite);
 		cable.transform.localScale = localScale;
 	}
 

@@ -36,9 +36,8 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 	{
 		height = (sprite.GetComponent("BoxCollider2D") as UnityEngine.BoxCollider2D).size.y / 100f;
 		iniY = sprite.transform.position.y;
-		float y = iniY - height;
 		UnityEngine.Vector3 position = sprite.transform.position;
-		position.y = y;
+		position.y = iniY - height;
 		sprite.transform.position = position;
 		sprite.transform.collider2D.enabled = false;
 	}
@@ -56,26 +55,23 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 			{
 				if (text == "death")
 				{
-					float y = sprite.rigidbody2D.velocity.y + -0.125f;
 					UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
-					velocity.y = y;
+					velocity.y = sprite.rigidbody2D.velocity.y - 0.125f;
 					sprite.rigidbody2D.velocity = velocity;
 					sprite.rigidbody2D.angularVelocity = sprite.rigidbody2D.angularVelocity + 40f;
 				}
 			}
 			else
 			{
-				float y4 = sprite.transform.position.y + (iniY - height - sprite.transform.position.y) / 4f;
 				UnityEngine.Vector3 position = sprite.transform.position;
-				position.y = y4;
+				position.y = sprite.transform.position.y + (iniY - height - sprite.transform.position.y) / 4f;
 				sprite.transform.position = position;
 			}
 		}
 		else
 		{
-			float y6 = sprite.transform.position.y + (iniY - sprite.transform.position.y) / 4f;
 			UnityEngine.Vector3 position2 = sprite.transform.position;
-			position2.y = y6;
+			position2.y = sprite.transform.position.y + (iniY - sprite.transform.position.y) / 4f;
 			sprite.transform.position = position2;
 			time += UnityEngine.Time.deltaTime;
 			if (!(time < stopTime))

@@ -17,9 +17,8 @@ public class popup_opcionesInOut : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		float y = 0;
 		Vector3 localScale = transform.localScale;
-		localScale.y = y;
+		localScale.y = 0;
 		transform.localScale = localScale;
 	}
 	
@@ -28,9 +27,8 @@ public class popup_opcionesInOut : MonoBehaviour
 		if (estado) {
 		// Open: y scale wobbles around 1 as sin(angle) * amplitude / 100. With amplitude 160, the
 		// swing can reach 2.6 before amplitude eases to 0.
-		float scale = 1 + Mathf.Sin(angle) * (amplitude * 0.01f);
 		Vector3 localScale = transform.localScale;
-		localScale.y = scale;
+		localScale.y = 1 + Mathf.Sin(angle) * (amplitude * 0.01f);
 		transform.localScale = localScale;
 
 		amplitude += (0 - amplitude) / 10f * 60 * Time.deltaTime;
@@ -38,9 +36,8 @@ public class popup_opcionesInOut : MonoBehaviour
 		} else {
 			// Close: gra starts at -32, so the popup grows a little before shrinking as gra eases
 			// toward 64.
-			float scale = transform.localScale.y - (gra * 0.005f);
 			Vector3 localScale = transform.localScale;
-			localScale.y = scale;
+			localScale.y = transform.localScale.y - (gra * 0.005f);
 			transform.localScale = localScale;
 			gra += (64 - gra) / 20f * 60 * Time.deltaTime;
 			// Clamp at 0 so the popup never flips to a negative scale.

@@ -23,14 +23,12 @@ public class tiendaManager : MonoBehaviour
 	public virtual void Muestra () {
 		for (int i = 0; i < packs.Length; ++i) {
 			if (i == cont) {
-				int x = 0;
 				Vector3 pos = packs[i].transform.localPosition;
-				pos.x = x;
+				pos.x = 0;
 				packs[i].transform.localPosition = pos;
 			} else {
-				int x = 100000;
 				Vector3 pos = packs[i].transform.localPosition;
-				pos.x = x;
+				pos.x = 100000;
 				packs[i].transform.localPosition = pos;
 			}
 		}
