@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 2: start-up and language.</summary>
+/// <summary>Start-up and language.</summary>
 public class ArranqueTests : Prueba
 {
 	[Fact]

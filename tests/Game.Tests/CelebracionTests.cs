@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Escenas;
 
-/// <summary>Job 19: reaching the end, the celebration and the buttons after it.</summary>
+/// <summary>Reaching the end, the celebration and the buttons after it.</summary>
 public class CelebracionTests : Prueba
 {
 	static GameObject Cae(string nombre, System.Type tipo, GameObject puntos, params System.Type[] mas)

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Escenas;
 
-/// <summary>Jobs 3 to 8: settings, music, panels, rate prompt, cross-promotion and the back key.</summary>
+/// <summary>Settings, music, panels, rate prompt, cross-promotion and the back key.</summary>
 public class MenuTests : Prueba
 {
 	static GameObject Interruptor(System.Type tipo)

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Escenas;
 
-/// <summary>Jobs 15 to 18: the hero and the goal, level objects, enemies and the hero's look.</summary>
+/// <summary>The hero and the goal, level objects, enemies and the hero's look.</summary>
 public class NivelTests : Prueba
 {
 	GameObject heroe;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Escenas;
 
-/// <summary>Jobs 26 to 28: purchases, the gift box and analytics.</summary>
+/// <summary>Purchases, the gift box and analytics.</summary>
 public class TiendaTests : Prueba
 {
 	static GameObject Comprar(string producto, bool noConsumible = false)
