@@ -45,10 +45,10 @@ public class TimeManager : MonoBehaviour
 	/// </summary>
 	public void ActualizaVidasAlCargar(){
 		vidas = int.Parse (FBM._lives);
-		var ttt1 = G.DameTiempo();
-		print ("*>*>*>*>*>*>>*>*>*>*>*>*> TIEMPO ACTUAL : "+ttt1);
-		if(ActualizaVidas(ttt1 - vidas_tiempo + vidas_tiempoPorVida)){
-			vidas_tiempo = Math.Min(vidas_tiempo + (vidas - int.Parse (FBM._lives)) * vidas_tiempoPorVida, ttt1 + vidas_tiempoPorVida);
+		var tiempoActual = G.DameTiempo();
+		print ("*>*>*>*>*>*>>*>*>*>*>*>*> TIEMPO ACTUAL : "+tiempoActual);
+		if(ActualizaVidas(tiempoActual - vidas_tiempo + vidas_tiempoPorVida)){
+			vidas_tiempo = Math.Min(vidas_tiempo + (vidas - int.Parse (FBM._lives)) * vidas_tiempoPorVida, tiempoActual + vidas_tiempoPorVida);
 		}else{
 			vidas_tiempo = 0;
 			vidas_tiempoQueda = 0;

@@ -34,8 +34,8 @@ public class boton_comprar : MonoBehaviour{
 	}
 	
 	public void SetProduct(string id){
-		GameObject gameController = GameObject.Find("InappManager");
-		IAPM = (inappManager) gameController.GetComponent("inappManager");
+		GameObject InappManager = GameObject.Find("InappManager");
+		IAPM = (inappManager) InappManager.GetComponent("inappManager");
 		
 		productId = id;
 		string price = IAPM.GetPrice(productId);

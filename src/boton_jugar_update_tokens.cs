@@ -16,8 +16,8 @@ public class boton_jugar_update_tokens : MonoBehaviour{
 		this.FacebookManager = GameObject.Find("facebookManager");
 		FBM = (FBManager) FacebookManager.GetComponent("FBManager");
 		
-		GameObject gameController = GameObject.Find("musicManager");
-		MM = (MusicManager) gameController.GetComponent("MusicManager");
+		GameObject musicManager = GameObject.Find("musicManager");
+		MM = (MusicManager) musicManager.GetComponent("MusicManager");
 	}
 	
 	void OnMouseUp () {

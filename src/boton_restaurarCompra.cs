@@ -8,8 +8,8 @@ public class boton_restaurarCompra : MonoBehaviour{
 	// Use this for initialization
 	void Start () {
 		// Needs an "InappManager" object in the scene that carries an inappManager component.
-		GameObject gameController = GameObject.Find("InappManager");
-		IAPM = (inappManager) gameController.GetComponent("inappManager");
+		GameObject InappManager = GameObject.Find("InappManager");
+		IAPM = (inappManager) InappManager.GetComponent("inappManager");
 	}
 	
 	// Update is called once per frame

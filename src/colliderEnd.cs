@@ -17,10 +17,10 @@ public class colliderEnd : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		UnityEngine.GameObject val = UnityEngine.GameObject.Find("musicManager");
-		if ((bool)val)
+		UnityEngine.GameObject musicManager = UnityEngine.GameObject.Find("musicManager");
+		if ((bool)musicManager)
 		{
-			MM = (MusicManager)val.GetComponent("MusicManager");
+			MM = (MusicManager)musicManager.GetComponent("MusicManager");
 		}
 		renderer.enabled = false;
 	}

@@ -39,8 +39,8 @@ public class objectScoreBoard : MonoBehaviour {
 		GameObject bgm = GameObject.Find("musicManager");
 		MM = bgm.GetComponent<MusicManager>() as MusicManager;
 		
-		var go = GameObject.Find("facebookManager") as GameObject;
-		if (go) FBM = go.GetComponent<FBManager>() as FBManager;
+		var go = GameObject.Find("facebookManager");
+		if (go) FBM = go.GetComponent<FBManager>();
 		
 		// The selected level indexes the parallel goal type and goal value arrays.
 		var ini = int.Parse(G._selectedLevel);
