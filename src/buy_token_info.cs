@@ -42,7 +42,7 @@ public class buy_token_info : MonoBehaviour
         print(">>>>>> 5");
         // The price is filled in only when the purchase manager exists, but the product is always
         // set on the buy button.
-        if ((bool)IAPM)
+        if (IAPM)
         {
             // Product ids are formed from the fixed prefix plus the token image name, so image
             // names have to match the store product ids.

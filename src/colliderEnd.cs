@@ -18,7 +18,7 @@ public class colliderEnd : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		UnityEngine.GameObject musicManager = UnityEngine.GameObject.Find("musicManager");
-		if ((bool)musicManager)
+		if (musicManager)
 		{
 			MM = (MusicManager)musicManager.GetComponent("MusicManager");
 		}
@@ -44,7 +44,7 @@ public class colliderEnd : UnityEngine.MonoBehaviour
 			G._endLevel = true;
 			G._semana = semana;
 			// Play is called with an empty name only when a manager was found.
-			if ((bool)MM)
+			if (MM)
 			{
 				MM.Play(string.Empty);
 			}

@@ -63,7 +63,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 		Bpos = target.transform.position.y;
 		ABvel = (Bpos - Apos) / moveTimeAB;
 		BAvel = (Apos - Bpos) / moveTimeBA;
-		if ((bool)cable)
+		if (cable)
 		{
 			// Stores the rest offset between sprite and cable so the cable scale can later stretch
 			// by how far the sprite has moved.
@@ -93,7 +93,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 					velocity.y = 0f;
 					sprite.rigidbody2D.velocity = velocity;
 					state = "onB";
-					if ((bool)cam)
+					if (cam)
 					{
 						cam.SendMessage("Vibra", 1f);
 					}
@@ -149,7 +149,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 		}
 		// The cable scale follows the sprite's offset from its rest distance. The sign is flipped
 		// so that a drop grows the cable.
-		if ((bool)cable)
+		if (cable)
 		{
 			UnityEngine.Vector3 localScale = cable.transform.localScale;
 			localScale.y = -(sprite.transform.localPosition.y - cable.transform.localPosition.y - distToSprite);

@@ -38,7 +38,7 @@ public class enemyBall : UnityEngine.MonoBehaviour
 		currentVelocity2.x = velocity;
 		rigidbody2D.velocity = currentVelocity2;
 		// There is about a 25% chance per tick of a small camera shake while rolling.
-		if ((bool)cam && UnityEngine.Random.Range(0, 100) < 25)
+		if (cam && UnityEngine.Random.Range(0, 100) < 25)
 		{
 			cam.SendMessage("Vibra", 0.25f);
 		}

@@ -65,7 +65,7 @@ public class enemyEstalactita : UnityEngine.MonoBehaviour
 			state = "onB";
 			sprite.tag = "Untagged";
 			sprite.collider2D.isTrigger = true;
-			if ((bool)cam)
+			if (cam)
 			{
 				cam.SendMessage("Vibra", 0.5f);
 			}

@@ -60,7 +60,7 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 		{
 			state = "active";
 			SendMessage("SetAnim", "anim");
-			if ((bool)snd_aparece)
+			if (snd_aparece)
 			{
 				audio.PlayOneShot(snd_aparece);
 			}
@@ -73,7 +73,7 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		if ((bool)snd_muere)
+		if (snd_muere)
 		{
 			audio.PlayOneShot(snd_muere);
 		}
