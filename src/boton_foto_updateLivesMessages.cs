@@ -34,8 +34,8 @@ public class boton_foto_updateLivesMessages : MonoBehaviour{
 				
 				//Anyade la X cantidad de vidas al jugador y lo sube al server
 				playerLives += vidasADarRecibir;
-				// Received lives are capped at 100. For example, 95 plus 10 gives 100.
-				if(playerLives > 100) playerLives = 100;
+				// Received lives are capped at G._vidas_max, 100. For example, 95 plus 10 gives 100.
+				if(playerLives > G._vidas_max) playerLives = G._vidas_max;
 				FBM._lives = playerLives.ToString();
 
 			}
