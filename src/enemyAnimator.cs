@@ -37,10 +37,10 @@ public class enemyAnimator : UnityEngine.MonoBehaviour
 		frame1.transform.renderer.enabled = false;
 		frame2.transform.renderer.enabled = false;
 		frameDie.transform.renderer.enabled = false;
-		string text = state;
-		if (!(text == "pause"))
+		string currentState = state;
+		if (!(currentState == "pause"))
 		{
-			if (text == "anim")
+			if (currentState == "anim")
 			{
 				// offSetFrame gains fps frames per second. At fps 6 it passes 1 about every 0.167
 				// s and toggles between frame1 and frame2.
@@ -63,7 +63,7 @@ public class enemyAnimator : UnityEngine.MonoBehaviour
 					frame2.transform.renderer.enabled = true;
 				}
 			}
-			else if (text == "die")
+			else if (currentState == "die")
 			{
 				frameDie.transform.renderer.enabled = true;
 			}

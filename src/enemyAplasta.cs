@@ -80,10 +80,10 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		string text = state;
-		if (!(text == "onA"))
+		string currentState = state;
+		if (!(currentState == "onA"))
 		{
-			if (text == "AB")
+			if (currentState == "AB")
 			{
 				time += UnityEngine.Time.deltaTime;
 				if (!(time < moveTimeAB))
@@ -100,7 +100,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 					audio.PlayOneShot(snd_golpea);
 				}
 			}
-			else if (text == "onB")
+			else if (currentState == "onB")
 			{
 				// Pins the sprite at B each tick so physics drift cannot build up over cycles.
 				UnityEngine.Vector3 position = sprite.transform.position;
@@ -117,7 +117,7 @@ public class enemyAplasta : UnityEngine.MonoBehaviour
 					audio.PlayOneShot(snd_sube);
 				}
 			}
-			else if (text == "BA")
+			else if (currentState == "BA")
 			{
 				time += UnityEngine.Time.deltaTime;
 				if (!(time < moveTimeBA))

@@ -23,10 +23,10 @@ public class enemyFlecha : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		string text = state;
-		if (!(text == "active"))
+		string currentState = state;
+		if (!(currentState == "active"))
 		{
-			if (text == "death")
+			if (currentState == "death")
 			{
 				UnityEngine.Vector2 currentVelocity = rigidbody2D.velocity;
 				currentVelocity.y = rigidbody2D.velocity.y - 0.125f;

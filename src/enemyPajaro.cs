@@ -27,10 +27,10 @@ public class enemyPajaro : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		string text = state;
-		if (!(text == "active"))
+		string currentState = state;
+		if (!(currentState == "active"))
 		{
-			if (text == "death")
+			if (currentState == "death")
 			{
 				UnityEngine.Vector2 velocity2 = rigidbody2D.velocity;
 				velocity2.y = rigidbody2D.velocity.y - 0.125f;

@@ -66,14 +66,14 @@ public class enemySpider : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		string text = state;
-		if (!(text == "AB"))
+		string currentState = state;
+		if (!(currentState == "AB"))
 		{
-			if (!(text == "onB"))
+			if (!(currentState == "onB"))
 			{
-				if (!(text == "BA"))
+				if (!(currentState == "BA"))
 				{
-					if (text == "death")
+					if (currentState == "death")
 					{
 						UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 						velocity.y = sprite.rigidbody2D.velocity.y - 0.125f;

@@ -48,12 +48,12 @@ public class enemyTopo : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		string text = state;
-		if (!(text == "up"))
+		string currentState = state;
+		if (!(currentState == "up"))
 		{
-			if (!(text == "down"))
+			if (!(currentState == "down"))
 			{
-				if (text == "death")
+				if (currentState == "death")
 				{
 					UnityEngine.Vector2 velocity = sprite.rigidbody2D.velocity;
 					velocity.y = sprite.rigidbody2D.velocity.y - 0.125f;
