@@ -26,15 +26,15 @@ public class boton_sorte_updateTokens : MonoBehaviour
     {
         // The token counts are stored as strings, so the entry is coerced to a string and parsed,
         // incremented by one, and then sent back as text.
-        object obj = FBM._tokensArray[_tokenID];
-        if (!(obj is string))
+        object cantidad = FBM._tokensArray[_tokenID];
+        if (!(cantidad is string))
         {
-            obj = RuntimeServices.Coerce(obj, typeof(string));
+            cantidad = RuntimeServices.Coerce(cantidad, typeof(string));
         }
         // int.Parse throws if the stored count is not numeric text.
-        int num = int.Parse((string)obj);
-        num++;
-        StartCoroutine_Auto(FBM.updatePlayerTokens(_tokenID, ((num)).ToString()));
+        int tokens = int.Parse((string)cantidad);
+        tokens++;
+        StartCoroutine_Auto(FBM.updatePlayerTokens(_tokenID, tokens.ToString()));
     }
 
     public virtual void Main()

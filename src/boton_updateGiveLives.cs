@@ -27,23 +27,23 @@ public class boton_updateGiveLives : MonoBehaviour
     public virtual IEnumerator OnMouseUp()
     {
         // The click flag is never reset, so each button gives lives at most once in its lifetime.
-        if (@click)
+        if (click)
         {
             yield break;
         }
         click = true;
-        int num = int.Parse(FBM._lives);
+        int vidas = int.Parse(FBM._lives);
         // Lives are given only when the local count would stay at zero or above, for example 3
         // lives minus 2 given leaves 1.
-        if (num - vidasADarRecibir >= 0)
+        if (vidas - vidasADarRecibir >= 0)
         {
-            num -= vidasADarRecibir;
+            vidas -= vidasADarRecibir;
             // The local count drops straight away, before the message is sent and before the
             // server update two seconds later.
-            FBM._lives = ((num)).ToString();
+            FBM._lives = vidas.ToString();
             StartCoroutine_Auto(FBM.sendSMS(id, "*toma_vidas"));
             yield return new WaitForSeconds(2f);
-            StartCoroutine_Auto(FBM.updatePlayerLives(((num)).ToString()));
+            StartCoroutine_Auto(FBM.updatePlayerLives(vidas.ToString()));
         }
     }
 

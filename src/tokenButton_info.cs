@@ -53,12 +53,12 @@ public class tokenButton_info : MonoBehaviour
     {
         // The label is refreshed every frame from the shared token counts, so it follows purchases
         // and use without a separate notification.
-        object obj = FBM._tokensArray[_tokenType];
-        if (!(obj is string))
+        object cantidad = FBM._tokensArray[_tokenType];
+        if (!(cantidad is string))
         {
-            obj = RuntimeServices.Coerce(obj, typeof(string));
+            cantidad = RuntimeServices.Coerce(cantidad, typeof(string));
         }
-        tokenTextObject.text = (string)obj;
+        tokenTextObject.text = (string)cantidad;
         if (tokenTextObject.text == "0")
         {
             tokenTextObject.text = "+";
