@@ -10,9 +10,9 @@ public class LoadScene2 : UnityEngine.MonoBehaviour
     /// <summary>
     /// Scene name; empty means stay here.
     /// </summary>
-    public System.String escena;
+    public string escena;
 
-    public System.Boolean reset;
+    public bool reset;
 
     public virtual void Start()
     {

@@ -5,9 +5,9 @@ using UnityEngine;
 public class levelEndManager : MonoBehaviour{
     private GameObject FacebookManager;
     private FBManager FBM;
-    public System.String state= "1";
-    public System.String levelScore;
-    public System.String levelStars;
+    public string state= "1";
+    public string levelScore;
+    public string levelStars;
     public int lives;
     /// <summary>
     /// Finds "facebookManager" by name and casts its FBManager component. Everything below,
@@ -16,7 +16,7 @@ public class levelEndManager : MonoBehaviour{
     public virtual void Start(){
         FacebookManager= GameObject.Find("facebookManager");
         FBM= (FBManager)FacebookManager.GetComponent("FBManager");
-        System.Int32 i;
+        int i;
         if(G._endLevel){
             // The integer overload of Random.Range excludes its upper bound, so the score is 1 to
             // 1999.
@@ -25,13 +25,13 @@ public class levelEndManager : MonoBehaviour{
             i=UnityEngine.Random.Range(1, 4);
             levelStars=i.ToString();
             // Taken before G.resetGlobals() so it reads G.deaths as it stood at level end.
-            lives=System.Int32.Parse(FBM._lives)-G.deaths;
+            lives=int.Parse(FBM._lives)-G.deaths;
             G.resetGlobals();
         }
         // String comparison: the next level unlocks only when the selected level equals
         // FBM._level.
         if(G._selectedLevel==FBM._level){
-            i=System.Int32.Parse(G._selectedLevel);
+            i=int.Parse(G._selectedLevel);
             i++;
             FBM._level=i.ToString();
         }
@@ -46,7 +46,7 @@ public class levelEndManager : MonoBehaviour{
             state= "2";
         }else if(state=="2"){
             if( !FBM._isWaiting ){
-                StartCoroutine_Auto(FBM.updatePlayerLevel(System.Int32.Parse(G._selectedLevel), levelScore, levelStars));
+                StartCoroutine_Auto(FBM.updatePlayerLevel(int.Parse(G._selectedLevel), levelScore, levelStars));
                 state= "3";
             }
         }else if(state=="3"){

@@ -5,10 +5,10 @@ using UnityEngine;
 [System.Serializable]
 public class lopasasbienManager : MonoBehaviour{
     public UnityEngine.GameObject popup;
-    private System.String _fileName;
+    private string _fileName;
     public virtual void Start(){
-        System.Int32 tiempo;
-        System.Int32 tiempovoto;
+        int tiempo;
+        int tiempovoto;
         FileInfo v;
         StreamWriter s;
         StreamReader d;
@@ -21,9 +21,9 @@ public class lopasasbienManager : MonoBehaviour{
             v= new FileInfo(_fileName + "/tiempovoto.txt");
             if(v.Exists){
                 d= new StreamReader(_fileName + "/tiempovoto.txt");
-                tiempovoto=System.Int32.Parse(d.ReadToEnd());
+                tiempovoto=int.Parse(d.ReadToEnd());
                 d.Close();
-                if(tiempo - tiempovoto > (System.Int32)(86400)){
+                if(tiempo - tiempovoto > 86400){
                     s= v.CreateText();
                     s.Write(tiempo.ToString(), true);
                     s.Flush();
@@ -43,13 +43,13 @@ public class lopasasbienManager : MonoBehaviour{
     /// The same time on the next day differs by 86400, which is not above the limit, so a full day
     /// plus a second is needed.
     /// </summary>
-    public virtual System.Int32 DameTiempo(){
-        System.Int32 yr;
-        System.Int32 mo;
-        System.Int32 d;
-        System.Int32 h;
-        System.Int32 mi;
-        System.Int32 se;
+    public virtual int DameTiempo(){
+        int yr;
+        int mo;
+        int d;
+        int h;
+        int mi;
+        int se;
         yr=DateTime.Now.Year;
         mo=DateTime.Now.Month;
         d=DateTime.Now.Day;
@@ -58,11 +58,11 @@ public class lopasasbienManager : MonoBehaviour{
         se=DateTime.Now.Second;
         // The year and the month count the calendar's days before them. The total wraps past
         // Int32, which leaves the difference of two calls right.
-        yr=(new DateTime(yr, 1, 1) - DateTime.MinValue).Days * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
-        mo=(new DateTime(DateTime.Now.Year, mo, 1).DayOfYear - 1) * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
-        d=d * (System.Int32)(24) * (System.Int32)(60) * (System.Int32)(60);
-        h=h * (System.Int32)(60) * (System.Int32)(60);
-        mi=mi * (System.Int32)(60);
+        yr=(new DateTime(yr, 1, 1) - DateTime.MinValue).Days * 24 * 60 * 60;
+        mo=(new DateTime(DateTime.Now.Year, mo, 1).DayOfYear - 1) * 24 * 60 * 60;
+        d=d * 24 * 60 * 60;
+        h=h * 60 * 60;
+        mi=mi * 60;
         return yr + mo + d + h + mi + se;
     }
     public virtual void Main(){
