@@ -1,8 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class LoadScene2 : UnityEngine.MonoBehaviour

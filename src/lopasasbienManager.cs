@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using System.IO;
 using UnityEngine;
 [System.Serializable]

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Counts down the level goal and, on failure, shows the popup, updates lives and removes itself.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
