@@ -20,25 +20,25 @@ public class nextLevelButton : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
-        GameObject obj = null;
+        GameObject popup;
         // The selected level is stored as a string and advanced by one, for example "7" becomes
         // "8"; parsing throws on non-numeric text.
-        int num = int.Parse(G._selectedLevel);
-        num++;
-        G._selectedLevel = ((num)).ToString();
+        int nivel = int.Parse(G._selectedLevel);
+        nivel++;
+        G._selectedLevel = nivel.ToString();
         if (G._playerLogged)
         {
-            obj = popupConConexion;
+            popup = popupConConexion;
             // Friends are fetched for the new level only when the player is logged in, and the
             // popup is chosen to match.
             StartCoroutine_Auto(FBM.getFriendsServer(G._selectedLevel, true));
         }
         else
         {
-            obj = popupSinConexion;
+            popup = popupSinConexion;
         }
         // Both popups are created at z -120 so they appear in front of the results screen.
-        UnityEngine.Object.Instantiate(obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(popup, new Vector3(0f, 0f, -120f), Quaternion.identity);
     }
 
     public virtual void Main()

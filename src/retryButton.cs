@@ -24,16 +24,16 @@ public class retryButton : MonoBehaviour
     /// </summary>
     public virtual void OnMouseUp()
     {
-        GameObject obj = null;
+        GameObject popup;
         if (G._playerLogged)
         {
-            obj = popupConConexion;
+            popup = popupConConexion;
         }
         else
         {
-            obj = popupSinConexion;
+            popup = popupSinConexion;
         }
-        UnityEngine.Object.Instantiate(obj, new Vector3(0f, 0f, -120f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(popup, new Vector3(0f, 0f, -120f), Quaternion.identity);
     }
 
     public virtual void Main()

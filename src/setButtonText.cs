@@ -18,9 +18,9 @@ public class setButtonText : MonoBehaviour
         // and the shadow is kept identical.
         if (!finded || anterior != txt.text)
         {
-            string text = T.Find(txt.text);
-            txt.text = text;
-            sombra.text = text;
+            string traducido = T.Find(txt.text);
+            txt.text = traducido;
+            sombra.text = traducido;
             // The translated text is stored as the last value seen, so it is not translated a
             // second time.
             anterior = txt.text;
