@@ -24,11 +24,11 @@ public class bandera : MonoBehaviour
 		switch(state)
 		{
 			case "sube":
-				Vector3 vector3 = this.transform.position;
+				Vector3 posicion = this.transform.position;
 				// Moves a tenth of the remaining distance each frame; yDest is never assigned
 				// here, so it stays at zero.
-				vector3.y = this.transform.position.y + (yDest - this.transform.position.y) / 10f;
-				this.transform.position = vector3;
+				posicion.y = this.transform.position.y + (yDest - this.transform.position.y) / 10f;
+				this.transform.position = posicion;
 			break;
 		}
 	}

@@ -29,12 +29,11 @@ public class bomba : MonoBehaviour
 	public virtual void FixedUpdate ()
 	{
 		vel.y -= 0.75f * Time.deltaTime;
-		Vector3 vector3 = this.transform.position;
-		vector3.x = this.transform.position.x + vel.x * Time.deltaTime;
-		this.transform.position = vector3;
-		Vector3 vector31 = this.transform.position;
-		vector31.y = this.transform.position.y + vel.y * Time.deltaTime;
-		this.transform.position = vector31;
+		Vector3 posicion = this.transform.position;
+		posicion.x = this.transform.position.x + vel.x * Time.deltaTime;
+		this.transform.position = posicion;
+		posicion.y = this.transform.position.y + vel.y * Time.deltaTime;
+		this.transform.position = posicion;
 		if(this.transform.position.y < -0.3f)
 		{
 			if(bote < 1)
@@ -42,9 +41,9 @@ public class bomba : MonoBehaviour
 				// Bounce keeps two thirds of the speed; e.g. falling at -0.6 it rises at 0.4.
 				vel.y = -vel.y / 1.5f;
 				bote ++;
-				Vector3 vector32 = this.transform.position;
-				vector32.y = -0.3f;
-				this.transform.position = vector32;
+				posicion = this.transform.position;
+				posicion.y = -0.3f;
+				this.transform.position = posicion;
 			}
 			else
 			{

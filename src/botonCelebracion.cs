@@ -11,9 +11,9 @@ public class botonCelebracion : MonoBehaviour
 		// Remembers the resting height and drops the button one unit so Activate can slide it back
 		// up.
 		posY = this.transform.position.y;
-		Vector3 vector3 = this.transform.position;
-		vector3.y = this.transform.position.y - 1;
-		this.transform.position = vector3;
+		Vector3 posicion = this.transform.position;
+		posicion.y = this.transform.position.y - 1;
+		this.transform.position = posicion;
 	}
 	
 	// Use this for initialization
@@ -27,10 +27,10 @@ public class botonCelebracion : MonoBehaviour
 	{
 		if(!inactive)
 		{
-			Vector3 vector3 = this.transform.position;
+			Vector3 posicion = this.transform.position;
 			// Closes a tenth of the gap each frame, so it settles toward posY.
-			vector3.y = this.transform.position.y + (posY - this.transform.position.y) / 10f;
-			this.transform.position = vector3;
+			posicion.y = this.transform.position.y + (posY - this.transform.position.y) / 10f;
+			this.transform.position = posicion;
 		}
 		
 	}

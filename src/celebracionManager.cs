@@ -30,9 +30,9 @@ public class celebracionManager : MonoBehaviour
 		{
 			// Catch phase: jitters the prompt and spawns one item per interval.
 			case "getCoins":
-				Vector3 vector3 = txt_coge.transform.position;
-				vector3.x = 0f + Random.Range(-1f, 1f) / 100;
-				txt_coge.transform.position = vector3;
+				Vector3 posicion = txt_coge.transform.position;
+				posicion.x = 0f + Random.Range(-1f, 1f) / 100;
+				txt_coge.transform.position = posicion;
 				
 				// The timer rises 25 per second against a target of 2 to 10, so spawns come
 				// roughly every 0.08 to 0.4 seconds.

@@ -90,10 +90,10 @@ public class celebrationScoresManager : MonoBehaviour
 			increment++;
 			FBM._level = increment.ToString();
 		}
-		Vector3 vector3 = this.transform.position;
+		Vector3 posicion = this.transform.position;
 		// Parked off-screen until Activate brings it to x = 0.
-		vector3.x = 1000;
-		this.transform.position = vector3;
+		posicion.x = 1000;
+		this.transform.position = posicion;
 		print("LevelScore:"+G.levelScore);
 		print("LevelStars:"+G.levelStars);
 		
@@ -155,9 +155,9 @@ public class celebrationScoresManager : MonoBehaviour
 		if(inactive)
 		{
 			inactive = false;
-			Vector3 vector3 = this.transform.position;
-			vector3.x = 0;
-			this.transform.position = vector3;
+			Vector3 posicion = this.transform.position;
+			posicion.x = 0;
+			this.transform.position = posicion;
 			// Adds coins once; the inactive guard keeps a second call from counting them again.
 			G.levelScore += G.coins;
 		}

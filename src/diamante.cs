@@ -34,20 +34,19 @@ public class diamante : MonoBehaviour
 			case "play":
 				// Falls a little faster than a bomb, 1 rather than 0.75 units per second squared.
 				vel.y -= 1 * Time.deltaTime;
-				Vector3 vector3 = this.transform.position;
-				vector3.x = this.transform.position.x + vel.x * Time.deltaTime;
-				this.transform.position = vector3;
-				Vector3 vector31 = this.transform.position;
-				vector31.y = this.transform.position.y + vel.y * Time.deltaTime;
-				this.transform.position = vector31;
+				Vector3 posicion = this.transform.position;
+				posicion.x = this.transform.position.x + vel.x * Time.deltaTime;
+				this.transform.position = posicion;
+				posicion.y = this.transform.position.y + vel.y * Time.deltaTime;
+				this.transform.position = posicion;
 				// Random tint each physics step makes it flicker.
 				this.renderer.material.color = new Color(Random.Range(0.5f,1f),Random.Range(0.5f,1f),Random.Range(0.5f,1f),1);
 				// After two bounces it falls through the floor and is removed below -1.
 				if(this.transform.position.y < -0.3f && bote < 2)
 				{
-					Vector3 vector32 = this.transform.position;
-					vector32.y = -0.3f;
-					this.transform.position = vector32;
+					posicion = this.transform.position;
+					posicion.y = -0.3f;
+					this.transform.position = posicion;
 					vel.y = -vel.y / 1.5f;
 					this.audio.PlayOneShot(snd_bote);
 					bote ++;
@@ -56,22 +55,21 @@ public class diamante : MonoBehaviour
 				Destroy(this.gameObject);
 			break;
 			case "get":
-				Vector3 vector33 = this.transform.localScale;
-				vector33.x = this.transform.localScale.x + 0.06f * Time.deltaTime;
-				this.transform.localScale = vector33;
-				Vector3 vector34 = this.transform.localScale;
+				Vector3 escala = this.transform.localScale;
+				escala.x = this.transform.localScale.x + 0.06f * Time.deltaTime;
+				this.transform.localScale = escala;
 				// Copies x into y so the grow animation stays square; it is destroyed once past
 				// three times its start scale.
-				vector34.y = this.transform.localScale.x;
-				this.transform.localScale = vector34;
+				escala.y = this.transform.localScale.x;
+				this.transform.localScale = escala;
 				if(this.transform.localScale.x > 0.03f)
 				Destroy(this.gameObject);
 			break;
 			case "death":
 				vel.y -= 1 * Time.deltaTime;
-				Vector3 vector35 = this.transform.position;
-				vector35.y = this.transform.position.y + vel.y * Time.deltaTime;
-				this.transform.position = vector35;
+				Vector3 posicionCaida = this.transform.position;
+				posicionCaida.y = this.transform.position.y + vel.y * Time.deltaTime;
+				this.transform.position = posicionCaida;
 				if(this.transform.position.y < -1)
 				Destroy(this.gameObject);
 			break;

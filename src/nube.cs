@@ -27,14 +27,13 @@ public class nube : MonoBehaviour
 		
 		if(state == "open")
 		{
-			Vector3 vector3 = this.transform.localScale;
+			Vector3 escala = this.transform.localScale;
 			// Eases toward dest by a fraction per frame, so it only approaches the target and
 			// never reaches it exactly.
-			vector3.x = this.transform.localScale.x + (dest.x - this.transform.localScale.x) * Time.deltaTime;
-			this.transform.localScale = vector3;
-			Vector3 vector4 = this.transform.localScale;
-			vector4.y = this.transform.localScale.y + (dest.y - this.transform.localScale.y) * Time.deltaTime;
-			this.transform.localScale = vector4;
+			escala.x = this.transform.localScale.x + (dest.x - this.transform.localScale.x) * Time.deltaTime;
+			this.transform.localScale = escala;
+			escala.y = this.transform.localScale.y + (dest.y - this.transform.localScale.y) * Time.deltaTime;
+			this.transform.localScale = escala;
 			
 			alfa += (0 - alfa) * Time.deltaTime;
 			Color color = this.renderer.material.color;
