@@ -28,7 +28,7 @@ public class enemy : UnityEngine.MonoBehaviour
 			Vector2 bodyVelocity = rigidbody2D.velocity;
 			// Gravity is added by hand at 0.125 per physics step, on top of the 3 upward set in
 			// Die, so the body rises and then falls.
-			bodyVelocity.y = rigidbody2D.velocity.y + -0.125f;
+			bodyVelocity.y = rigidbody2D.velocity.y - 0.125f;
 			rigidbody2D.velocity = bodyVelocity;
 			// Spin grows by 40 every step, so the fall speeds up its rotation.
 			rigidbody2D.angularVelocity = rigidbody2D.angularVelocity + 40;
