@@ -114,24 +114,24 @@ public class TimeManager : MonoBehaviour
 		int s = 0;
 		String mm = string.Empty;
 		String ss = string.Empty;
-		// Counts in 60s, so the value named m holds seconds and s holds minutes; the result reads
-		// minutes:seconds, e.g. 125 gives "02:05".
+		// Counts in 60s: s holds the seconds and m the minutes; the result reads minutes:seconds,
+		// e.g. 125 gives "02:05".
 		for (int i = 0; i < vidas_tiempoQueda; i++) {
-			if(m>=59){
-				s++;
-				m=0;
-			}else
+			if(s>=59){
 				m++;
+				s=0;
+			}else
+				s++;
 		}
-		if (m < 10)
-			mm = "0" + m;
-		else
-			mm = string.Empty + m;
 		if (s < 10)
 			ss = "0" + s;
 		else
 			ss = string.Empty + s;
-		return (ss + ":" + mm);
+		if (m < 10)
+			mm = "0" + m;
+		else
+			mm = string.Empty + m;
+		return (mm + ":" + ss);
 	}
 
 	/// <summary>
